@@ -1,0 +1,518 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UnitConversion : MonoBehaviour
+{
+    //æ´æ°æ°æ®
+    private Text remain;//ç¹èé¢æ°
+    private Text leftNum;//å·¦ä¾§æ°æ®
+    private Text rightNum;//å³ä¾§æ°æ®
+    private Text resultNum;//ç»æ
+    private Text inputNum;//æ¥æ¶è¾å¥
+    private Text time;//è®°å½æ¶é´
+    private int remainNum = 1;//å½åé¢æ°ç¼å·
+    private Text tipsQuestion;//æç¤ºä¸ä¸é¢
+    private Text tipsText;//æç¤ºæ¬æ
+    private GameObject tipsQuestionObj;//æ§å¶æ¯å¦æ¾ç¤ºä¸ä¸é¢
+    public GameObject rightWrongImage;//æ´æ°ç¼å·æ é¢
+    public GameObject exitPanel;//éåºç¼è¾çé¢
+    public Text[] btnSymbolArray;//ç¬¦å·æé®
+
+    private string startLeftQues;
+    private string startRightQues;
+    private string tipsLeftQues;
+    private string tipsRightQues;
+
+    private Symbol startSymbol;
+    private Symbol tipsSymbol;
+
+    private bool isNextQuestion;//æ§å¶æµç¨åè½
+    private List<string> topicList = new List<string>();//å­å¨é¢ç®
+    private List<int> boolList = new List<int>();//å­å¨å¯¹éç»æ
+    private List<string> _errorList = new List<string>();//å­å¨é¢çä¿¡æ¯
+    private int topicNum;
+
+    //ç»ææ°æ®
+    private Symbol resultData;
+    private Symbol mySymbol;
+    //æ¯å¦å¼å§è®¡æ¶
+    private bool isStartCompute;
+    //è®°å½æ¶é´
+    private float spendTime;
+    //éå½é¢ç®æ¶é´
+    private float totalTime;
+    private int minute;
+    private int second;
+    private string appPath;
+    private string windowPath = "C:/Users/Administrator/Desktop/Practice.json";
+    private string appErrorPath;
+    private string windowErrorPath = "C:/Users/Administrator/Desktop/Error.json";
+    private Sprite rightImage;
+    private Sprite wrongImage;
+
+    private AudioSource aduioSource;
+    private AudioClip aduioRight;
+    private AudioClip aduioWrong;
+    private int correctNum ;
+    private int wrongNum ;
+
+    private void Start()
+    {
+        remain = GameObject.Find("remainNum").GetComponent<Text>();
+        leftNum = GameObject.Find("num_left").GetComponent<Text>();
+        rightNum = GameObject.Find("num_right").GetComponent<Text>();
+        resultNum = GameObject.Find("num_unit").GetComponent<Text>();
+        inputNum = GameObject.Find("inputSymbol").GetComponent<Text>();
+        time = GameObject.Find("unitTime").GetComponent<Text>();
+        tipsQuestionObj = GameObject.Find("unitNext");
+        tipsQuestion = tipsQuestionObj.GetComponent<Text>();
+        tipsText = GameObject.Find("uText").GetComponent<Text>();
+
+        inputNum.text = string.Empty;
+        topicNum = Utils.topicNum;
+        remain.text = remainNum + "/" + topicNum;
+        isNextQuestion = false;
+        rightImage = Resources.Load<Sprite>("Textures/right");
+        wrongImage = Resources.Load<Sprite>("Textures/wrong");
+
+        aduioSource = this.gameObject.GetComponent<AudioSource>();
+        aduioRight = Resources.Load<AudioClip>("Aduio/select");
+        aduioWrong = Resources.Load<AudioClip>("Aduio/beep");
+
+        CallTheCorrespondingMethod();
+        leftNum.text = startLeftQues;
+        rightNum.text = startRightQues;
+        resultData = startSymbol;
+
+        ShowQuestion(0);
+        ClearSomeTemporaryData();
+
+        if (Utils.isApp)
+        {
+            appPath = Application.persistentDataPath + "/Practice.json";
+            appErrorPath = Application.persistentDataPath + "/Error.json";
+        }
+
+        isStartCompute = true;
+    }
+    //æ¸é¤ä¸æ¬¡è®°å½ç®é¢ä¿¡æ¯ï¼æ­£ç¡®ä¸æ­£ç¡®ï¼
+    private void ClearSomeTemporaryData()
+    {
+        if(topicList.Count > 0)
+        {
+            topicList.Clear();
+            boolList.Clear();
+        }
+    }
+    //å¨æç¤ºæé®ä¸­ æ¾ç¤ºä¸ä¸é¢ ä¸ä¸é¢
+    private void ShowQuestion(int index)
+    {
+        CallTheCorrespondingMethod();
+        tipsLeftQues = startLeftQues;
+        tipsRightQues = startRightQues;
+        if (index > topicNum - 2)
+        {
+            tipsQuestionObj.SetActive(false);
+            Debug.Log(111);
+        }
+        else
+        {
+            tipsQuestion.text = tipsLeftQues;
+            tipsText.text = tipsRightQues;
+            tipsSymbol = startSymbol;
+        }
+    }
+    //è·³è¿é¢ç®ç»§ç»­ä¸ä¸é¢
+    public void SkipQuestion()
+    {
+        isNextQuestion = true;
+        topicList.Add(leftNum.text + " ◯ " + rightNum.text);
+        Debug.Log(leftNum.text + " " + rightNum.text);
+        boolList.Add(0);
+        NextQuestion();
+    }
+    //å é¤è¾å¥ä¿¡æ¯
+    public void DeleteTextBtn()
+    {
+        inputNum.text = string.Empty;
+    }
+    //æäº¤æ°æ®å¤æ­å¯¹é ä¸å¯¹
+    public void ConfirmBtn()
+    {
+        string input = inputNum.text;
+        resultNum.text = input;
+
+        if (input != string.Empty)
+        {
+            isNextQuestion = true;
+            rightWrongImage.SetActive(true);
+            topicList.Add(leftNum.text + " " + input + " " + rightNum.text);
+            Debug.Log(leftNum.text + input + rightNum.text);
+            if (mySymbol == resultData)
+            {
+                if (Utils.isMusic)
+                {
+                    aduioSource.clip = aduioRight;
+                    aduioSource.Play();
+                }
+                rightWrongImage.GetComponent<Image>().sprite = rightImage;
+                boolList.Add(1);
+            }
+            else
+            {
+                if (Utils.isMusic)
+                {
+                    aduioSource.clip = aduioWrong;
+                    aduioSource.Play();
+                }
+                rightWrongImage.GetComponent<Image>().sprite = wrongImage;
+                boolList.Add(0);
+            }
+            Invoke("NextQuestion", 0.5f);
+        }
+    }
+    //ä¸ä¸é¢
+    public void NextQuestion()
+    {
+        if (isNextQuestion)
+        {
+            isNextQuestion = false;
+            rightWrongImage.SetActive(false);
+            leftNum.text = startLeftQues;
+            rightNum.text = startRightQues;
+            resultData = startSymbol;
+            ShowQuestion(remainNum);
+            DeleteTextBtn();
+            resultNum.text = string.Empty;
+            remainNum++;
+            remain.text = remainNum + "/" + topicNum;
+            if (remainNum > topicNum)
+            {
+                isStartCompute = false;
+                GoToOverView();
+                MemoryPracticeTopic();
+                CloseAndDestory();
+
+            }
+        }
+    }
+    //è·³è½¬ç»æç»é¢
+    public void GoToOverView()
+    {
+        GameObject overViewGameobject = Instantiate(Resources.Load<GameObject>("Prefabs/overPanel"));
+        overViewGameobject.transform.SetParent(GameObject.Find("Canvas").transform, false);
+        overViewGameobject.transform.localPosition = new Vector3(0, 0, 0);
+        overViewGameobject.transform.localScale = new Vector3(1, 1, 1);
+    }
+    //å³éå¹¶éæ¯
+    public void CloseAndDestory()
+    {
+        Destroy(GameObject.Find("computePanel"));
+    }
+    //æå¼é¡¶é¨æç¤º
+    public void OpenTipsPanel()
+    {
+        exitPanel.SetActive(true);
+        isStartCompute = false;
+    }
+    //å³éé¡¶é¨æç¤º
+    public void CloseTipsPanel()
+    {
+        exitPanel.SetActive(false);
+        isStartCompute = true;
+    }
+    //å³éç¼è¾çé¢
+    public void ExitErrorPanel()
+    {
+        exitPanel.SetActive(false);
+        isStartCompute = true;
+        CloseAndDestory();
+    }
+    /// <summary>
+    /// è¾å¥ç¬¦å·æ¶ ä½ç¨æ¶ åºåç¬¦å·
+    /// </summary>
+    public void InputLess()
+    {
+        string tag = btnSymbolArray[0].text;
+        mySymbol = Symbol.Less;
+        TheSyProcessing(tag);
+    }
+    public void InputMore()
+    {
+        string tag = btnSymbolArray[1].text;
+        mySymbol = Symbol.more;
+        TheSyProcessing(tag);
+    }
+    public void InputEqual()
+    {
+        string tag = btnSymbolArray[2].text;
+        mySymbol = Symbol.equal;
+        TheSyProcessing(tag);
+    }
+    //å¤çè¾å¥æ¡
+    private void TheSyProcessing(string s)
+    {
+        string inputText = s;
+        if(inputText.Length < 2)
+        {
+            inputNum.text = inputText;
+        }
+    }
+    //è®¡æ¶å¨
+    private void Update()
+    {
+        if (isStartCompute)
+        {
+            spendTime += Time.deltaTime;
+            minute = (int)spendTime / 60;
+            second = (int)spendTime % 60;
+            if (second > 9)
+            {
+                time.text = minute + ":" + second;
+            }
+            else
+            {
+                time.text = minute + ":0" + second;
+            }
+        }
+    }
+
+    //è®¡ç®ç»æè®°å½å¨jsonæä»¶ ä¾ç»æéæ¾ç¤º
+    private void MemoryPracticeTopic()
+    {
+        for (int i = 0; i < boolList.Count; i++)
+        {
+            Debug.Log(boolList[i]);
+            if (boolList[i] == 1)
+            {
+                correctNum++;
+            }
+            else
+            {
+                wrongNum++;
+            }
+        }
+        Utils.rightNum = correctNum;
+        Utils.wrongNum = wrongNum;
+        Utils.topicList = topicList;
+        Utils.boolList = boolList;
+        Utils.answerTimeText = minute + ":" + second;
+        
+        PracticeRecordData _practiceRecordData = new PracticeRecordData();
+        _practiceRecordData.practiceTitleIndex = Utils.topicTitleIndex;
+        _practiceRecordData.practiceTitleName = Utils.topicTitle;
+        _practiceRecordData.practiceTitleEX = Utils.topicTitleEx;
+        _practiceRecordData.rightNum = correctNum;
+        _practiceRecordData.errorNum = wrongNum;
+        _practiceRecordData.practiceUseTime = minute + ":" + second;
+        _practiceRecordData.practiceTime = DateTime.Now.Month + "月" + DateTime.Now.Day + "日";
+        _practiceRecordData.practiceRecordList = topicList;
+        _practiceRecordData.practiceBoolList = boolList;
+        if (Utils.practiceDataList.Count > 0)
+        {
+            Utils.practiceDataList.Insert(0, _practiceRecordData);
+        }
+        else
+        {
+            Utils.practiceDataList.Add(_practiceRecordData);
+        }
+
+        if (Utils.isApp)
+        {
+            MemoryPracticeTopicForApp(appPath);
+        }
+        else
+        {
+            MemoryPracticeTopicForApp(windowPath);
+        }
+    }
+    //å°æ°æ®ä¿å­å¨å¯¹åºè·¯å¾ï¼å·¥ç¨ä¸ç¥é´çæ¬ï¼ä¸ä¼ç¨å°ï¼
+    private void MemoryPracticeTopicForApp(string path)
+    {
+        List<PracticeRecordData> practiceList = new List<PracticeRecordData>();
+        practiceList = Utils.practiceDataList;
+        PracticeRecordList _practiceRecordList = new PracticeRecordList();
+        _practiceRecordList.PracticeRecordJson = practiceList;
+        string dataAsJson = JsonUtility.ToJson(_practiceRecordList);
+        File.WriteAllText(path, dataAsJson, Encoding.UTF8);
+    }
+    //è®¡ç®ç»æè®°å½å¨jsonæä»¶ ç»é¢éæ¨¡åä½¿ç¨
+    private void MemoryWrongInterface()
+    {
+        ErrorData _errorData = new ErrorData();
+        _errorData.errorTitleIndex = Utils.titleIndex;
+        _errorData.errorTitleName = Utils.volumeText[Utils.titleIndex];
+        _errorData.errorTopicName = Utils.topicTitle;
+        _errorData.errorTopicIndex = Utils.topicTitleIndex;
+        _errorData.errorRecordList = _errorList;
+        Utils.errorDataList.Add(_errorData);
+
+        if (Utils.isApp)
+        {
+            MemoryWrongInterfaceForApp(appErrorPath);
+        }
+        else
+        {
+            MemoryWrongInterfaceForApp(windowErrorPath);
+        }
+    }
+    private void MemoryWrongInterfaceForApp(string path)
+    {
+        List<ErrorData> practiceList = new List<ErrorData>();
+        practiceList = Utils.errorDataList;
+        ErrorDataList _practiceRecordList = new ErrorDataList();
+        _practiceRecordList.ErrorJson = practiceList;
+        string dataAsJson = JsonUtility.ToJson(_practiceRecordList);
+        File.WriteAllText(path, dataAsJson, Encoding.UTF8);
+    }
+    //åå§åé¢ç®
+    private void KilogramsAndGrams()
+    {
+        int leftNumer = UnityEngine.Random.Range(2, 10);
+        int rightNumer = leftNumer * 1000 + UnityEngine.Random.Range(-5, 6) * 100;
+
+        int randomNumer = UnityEngine.Random.Range(1, 3);
+        if (randomNumer == 1)
+        {
+            startLeftQues = leftNumer + "千克";
+            startRightQues = rightNumer + "克";
+            if (leftNumer * 1000 > rightNumer)
+            {
+                startSymbol = Symbol.more;
+            }
+            else if (leftNumer * 1000 == rightNumer)
+            {
+                startSymbol = Symbol.equal;
+            }
+            else
+            {
+                startSymbol = Symbol.Less;
+            }
+        }
+        else
+        {
+            startLeftQues = rightNumer + "克";
+            startRightQues = leftNumer + "千克";
+            if (leftNumer * 1000 > rightNumer)
+            {
+                startSymbol = Symbol.Less;
+            }
+            else if (leftNumer * 1000 == rightNumer)
+            {
+                startSymbol = Symbol.equal;
+            }
+            else
+            {
+                startSymbol = Symbol.more;
+            }
+        }
+    }
+    //ç±³åå
+    private void MetersAndCentimeters()
+    {
+        int leftNumer = UnityEngine.Random.Range(1, 10);
+        int rightNumer = UnityEngine.Random.Range(1, 100);
+        
+        int randomNumer = UnityEngine.Random.Range(1, 3);
+        if (randomNumer == 1)
+        {
+            startLeftQues = leftNumer + "米";
+            startRightQues = rightNumer + "厘米";
+            if (leftNumer * 100 > rightNumer)
+            {
+                startSymbol = Symbol.more;
+            }
+            else if (leftNumer * 100 == rightNumer)
+            {
+                startSymbol = Symbol.equal;
+            }
+            else
+            {
+                startSymbol = Symbol.Less;
+            }
+        }
+        else
+        {
+            startLeftQues = rightNumer + "厘米";
+            startRightQues = leftNumer + "米";
+            if (leftNumer * 100 > rightNumer)
+            {
+                startSymbol = Symbol.Less;
+            }
+            else if (leftNumer * 100 == rightNumer)
+            {
+                startSymbol = Symbol.equal;
+            }
+            else
+            {
+                startSymbol = Symbol.more;
+            }
+        }
+    }
+    //æ¶åé
+    private void HoursAndMinutes()
+    {
+        int leftNumer1 = UnityEngine.Random.Range(1, 4);
+        int leftNumer2 = 5 * UnityEngine.Random.Range(1, 6);
+        int rightNumer = UnityEngine.Random.Range(1, 100);
+        
+
+        int randomNumer = UnityEngine.Random.Range(1, 3);
+        if (randomNumer == 1)
+        {
+            startLeftQues = leftNumer1 + "时" + leftNumer2 + "分";
+            startRightQues = rightNumer + "分";
+            if (leftNumer1 * 60 + leftNumer2 > rightNumer)
+            {
+                startSymbol = Symbol.more;
+            }
+            else if (leftNumer1 * 60 + leftNumer2 == rightNumer)
+            {
+                startSymbol = Symbol.equal;
+            }
+            else
+            {
+                startSymbol = Symbol.Less;
+            }
+        }
+        else
+        {
+            startLeftQues = rightNumer + "分";
+            startRightQues = leftNumer1 + "时" + leftNumer2 + "分";
+            if (leftNumer1 * 60 + leftNumer2 > rightNumer)
+            {
+                startSymbol = Symbol.Less;
+            }
+            else if (leftNumer1 * 60 + leftNumer2 == rightNumer)
+            {
+                startSymbol = Symbol.equal;
+            }
+            else
+            {
+                startSymbol = Symbol.more;
+            }
+        }
+    }
+    //å¨åå§åé¢ç®æ¶è°ç¨èå­¦ææ°æ®
+    private void CallTheCorrespondingMethod()
+    {
+        switch (Utils.topicTitleIndex)
+        {
+            case 30:
+                MetersAndCentimeters();
+                break;
+            case 31:
+                HoursAndMinutes();
+                break;
+            case 104:
+                KilogramsAndGrams();
+                break;
+            default:
+                break;
+        }
+    }
+}
