@@ -85,6 +85,7 @@ public class OverView : MonoBehaviour {
         go.transform.SetParent(GameObject.Find("Canvas").transform, false);
         go.transform.localPosition = new Vector3(0, 0, 0);
         go.transform.localScale = new Vector3(1, 1, 1);
+        go.name = "computePanel";
 		Destroy(this.gameObject);
 	}
 	

@@ -141,9 +141,9 @@ public class TitleChoose : MonoBehaviour
                 Utils.topicNum = 10;
                     break;
             case 10:
-                chooseText.text = Utils.volumeText[11];
+                chooseText.text = Utils.volumeText[10];
                 topicNumText.text = (40).ToString();
-                 Utils.topicTitle = Utils.volumeText[11];
+                 Utils.topicTitle = Utils.volumeText[10];
                 Utils.topicTitleIndex = 105;
                 Utils.topicNum = 40;
                 break;
