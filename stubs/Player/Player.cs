@@ -1,6 +1,6 @@
 // 替身：代替 Unity 播放器（宿主程序，不重建）。这是程序的启动：
-//   dotnet run --project stubs/Player -- FOLDER
-// 持久化目录是第一个参数（默认 PlayerData），载入替身场景，运行一秒的帧，再按行读入 shared/scene.md 的命令。
+//   dotnet run --project stubs/Player -- FOLDER [SEED]
+// 持久化目录是第一个参数（默认 PlayerData），可选的第二个参数是随机数种子（出题可重复），载入替身场景，运行一秒的帧，再按行读入 shared/scene.md 的命令。
 using System;
 using System.Globalization;
 using System.IO;
@@ -15,6 +15,10 @@ public static class Player
     {
         Console.OutputEncoding = Encoding.UTF8;
         Start(args.Length > 0 ? args[0] : "PlayerData");
+        if (args.Length > 1)
+        {
+            UnityEngine.Random.InitState(int.Parse(args[1]));
+        }
         CommandReader reader = new CommandReader();
         string line;
         while ((line = Console.ReadLine()) != null && reader.Run(line))

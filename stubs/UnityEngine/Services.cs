@@ -57,7 +57,12 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random random = new System.Random();
+        private static System.Random random = new System.Random();
+
+        public static void InitState(int seed)
+        {
+            random = new System.Random(seed);
+        }
 
         /// <summary>
         /// [min, max) 中的整数；max 不大于 min 时得 min
