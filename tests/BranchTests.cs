@@ -1,4 +1,4 @@
-using System.Linq;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -7,13 +7,13 @@ using Xunit;
 public class BranchTests
 {
     /// <summary>
-    /// 打开第一单元，一轮 10 道全部跳过，再打开错题本里的这个单元
+    /// 打开单元，一轮 10 道全部跳过，再打开错题本里的这个单元
     /// </summary>
     private static void OpenErrorUnitAfterSkippedRound(PlayerSession player, string unit)
     {
-        player.Run("toggle " + unit + "/open on", "tap " + unit + "/BGImage SetComputeViewActive");
-        player.Run(Enumerable.Repeat("tap numCompute SkipQuestion", 10).ToArray());
-        player.Run("tap overPanel(Clone) CloseAndDestory", "tap mainPanel ShowWrongInterface", "tap unitPrefab(Clone) UnitOnClick");
+        player.Run("toggle " + unit + "/open on");
+        player.SkippedRound(unit);
+        player.Run("tap mainPanel ShowWrongInterface", "tap unitPrefab(Clone) UnitOnClick");
     }
 
     [Fact]
@@ -67,7 +67,7 @@ public class BranchTests
         string question = player.Text("errorCompute/num_1");
         Assert.EndsWith("......", question);
         player.Answer("errorCompute", PlayerSession.Solve(question));
-        player.Run(Enumerable.Repeat("tap errorCompute SkipQuestion", 9).ToArray());
+        player.SkipAll("errorCompute", 9);
         Assert.Contains("rightNum \"1\"", player.Run("look overPanel(Clone)"));
     }
 
@@ -95,7 +95,9 @@ public class BranchTests
         Assert.DoesNotContain("(disabled)", player.Run("wait 5", "look vipBtn"));
         Assert.Equal("付费去广告", player.Text("vipBtn/Text"));
 
-        player.Run("tap SetPanel VipPaySuccess yes");
+        player.Try("tap SetPanel VipPaySuccess yes");
+        Assert.DoesNotContain("(disabled)", player.Run("look vipBtn"));
+        GameObject.Find("SetPanel").SendMessage("VipPaySuccess", "yes");
         Assert.Contains("vipBtn (disabled)", player.Run("look vipBtn"));
         player.Start();
         Assert.Contains("vipBtn (disabled)", player.Run("show SetPanel", "look vipBtn"));

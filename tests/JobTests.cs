@@ -10,21 +10,6 @@ using Xunit;
 /// </summary>
 public class JobTests
 {
-    private static void SkipAll(PlayerSession player, string view, int count)
-    {
-        player.Run(Enumerable.Repeat("tap " + view + " SkipQuestion", count).ToArray());
-    }
-
-    /// <summary>
-    /// 一轮 10 道题全部跳过，关掉总览
-    /// </summary>
-    private static void SkippedRound(PlayerSession player, string unit)
-    {
-        player.Run("tap " + unit + "/BGImage SetComputeViewActive");
-        SkipAll(player, "numCompute", 10);
-        player.Run("tap overPanel(Clone) CloseAndDestory");
-    }
-
     private static int Count(string text, string pattern)
     {
         return Regex.Matches(text, pattern).Count;
@@ -132,7 +117,7 @@ public class JobTests
         Assert.Equal("2/10", player.Text("remainNum"));
         int wrong = PlayerSession.Solve(tip) + 1;
         player.Answer("numCompute", wrong);
-        SkipAll(player, "numCompute", 8);
+        player.SkipAll("numCompute", 8);
 
         Assert.Contains("rightNum \"1\"", player.Run("look overPanel(Clone)"));
         PracticeRecordData record = JsonUtility.FromJson<PracticeRecordList>(player.ReadFile("Practice.json")).PracticeRecordJson.Single();
@@ -179,7 +164,7 @@ public class JobTests
         int left = Measure(player.Text("num_left"));
         int right = Measure(player.Text("num_right"));
         player.Run("tap unitConversion " + (left < right ? "InputLess" : left > right ? "InputMore" : "InputEqual"), "tap unitConversion ConfirmBtn");
-        SkipAll(player, "unitConversion", 9);
+        player.SkipAll("unitConversion", 9);
         Assert.Contains("rightNum \"1\"", player.Run("look overPanel(Clone)"));
         PracticeRecordData record = JsonUtility.FromJson<PracticeRecordList>(player.ReadFile("Practice.json")).PracticeRecordJson.Single();
         Assert.Equal("米和厘米比较大小", record.practiceTitleName);
@@ -193,7 +178,7 @@ public class JobTests
         player.StartAdditionRound();
         string first = player.Text("num_1");
         player.Answer("numCompute", PlayerSession.Solve(first));
-        SkipAll(player, "numCompute", 9);
+        player.SkipAll("numCompute", 9);
         string overview = player.Run("look overPanel(Clone)");
         Assert.Contains("title_1 \"不进位加\"", overview);
         Assert.Contains("totalNumber \"10\"", overview);
@@ -204,7 +189,7 @@ public class JobTests
 
         player.Run("tap overPanel(Clone) AnswerTheQuestionAgain");
         Assert.Equal("1/10", player.Text("remainNum"));
-        SkipAll(player, "numCompute", 10);
+        player.SkipAll("numCompute", 10);
         string canvas = player.Run("look Canvas");
         Assert.DoesNotContain("computePanel", canvas);
         Assert.Contains("overPanel(Clone)", canvas);
@@ -215,8 +200,8 @@ public class JobTests
     {
         using PlayerSession player = new PlayerSession();
         player.Run("toggle titlePrefabs_0/open on");
-        SkippedRound(player, "titlePrefabs_0");
-        SkippedRound(player, "titlePrefabs_0");
+        player.SkippedRound("titlePrefabs_0");
+        player.SkippedRound("titlePrefabs_0");
         string records = player.Run("show PracticeRecordsPanel", "look Content_Practice");
         Assert.Equal(1, Count(records, "timeText\\(Clone\\) \"\\d+月\\d+日\""));
         Assert.Equal(2, Count(records, "PracticePre_"));
@@ -239,9 +224,9 @@ public class JobTests
     {
         using PlayerSession player = new PlayerSession();
         player.Run("toggle titlePrefabs_0/open on");
-        SkippedRound(player, "titlePrefabs_0");
+        player.SkippedRound("titlePrefabs_0");
         player.Run("click titlePrefabs_0/BGImage/chooseTexture/chooseBtn", "toggle aContent_0/1/chooseBtn on");
-        SkippedRound(player, "titlePrefabs_0");
+        player.SkippedRound("titlePrefabs_0");
         string units = player.Run("tap mainPanel ShowWrongInterface", "look Content_Wrong");
         Assert.Contains("_unit \"100以内的加法和减法（二）\"\n    _num \"20道错题\"", units);
 
@@ -261,12 +246,12 @@ public class JobTests
     {
         using PlayerSession player = new PlayerSession();
         player.Run("toggle titlePrefabs_0/open on");
-        SkippedRound(player, "titlePrefabs_0");
+        player.SkippedRound("titlePrefabs_0");
         player.Run("tap mainPanel ShowWrongInterface", "tap unitPrefab(Clone) UnitOnClick", "toggle _selectAll on", "tap unitPanel IntensiveExercises");
         player.Answer("errorCompute", PlayerSession.Solve(player.Text("errorCompute/num_1")));
         string kept = player.Text("errorCompute/num_1");
         player.Answer("errorCompute", PlayerSession.Solve(kept) + 1);
-        SkipAll(player, "errorCompute", 8);
+        player.SkipAll("errorCompute", 8);
         string overview = player.Run("look overPanel(Clone)");
         Assert.Contains("title_1 \"错题集修正\"", overview);
         Assert.Contains("rightNum \"1\"", overview);
@@ -282,7 +267,7 @@ public class JobTests
         using PlayerSession player = new PlayerSession();
         string printed = player.Run("toggle titlePrefabs_0/open on", "tap titlePrefabs_0/BGImage PrintTheMathTitle");
         Assert.Matches("android: PrintTheTitle 不进位加/(\\d+ \\+ \\d+ =;){10}\n", printed);
-        SkippedRound(player, "titlePrefabs_0");
+        player.SkippedRound("titlePrefabs_0");
         printed = player.Run("tap mainPanel ShowWrongInterface", "tap unitPrefab(Clone) UnitOnClick", "toggle _selectAll on", "tap unitPanel PrintWrongQuestion");
         Assert.Matches("android: PrintTheTitle 100以内的加法和减法（二）/(\\d+\\+\\d+=;){10}\n", printed);
     }

@@ -98,6 +98,21 @@ public sealed class PlayerSession : IDisposable
         Run("toggle titlePrefabs_0/open on", "tap titlePrefabs_0/BGImage SetComputeViewActive");
     }
 
+    public void SkipAll(string view, int count)
+    {
+        Run(Enumerable.Repeat("tap " + view + " SkipQuestion", count).ToArray());
+    }
+
+    /// <summary>
+    /// 已打开的单元一轮 10 道题全部跳过，关掉总览
+    /// </summary>
+    public void SkippedRound(string unit)
+    {
+        Run("tap " + unit + "/BGImage SetComputeViewActive");
+        SkipAll("numCompute", 10);
+        Run("tap overPanel(Clone) CloseAndDestory");
+    }
+
     /// <summary>
     /// 屏幕上的题目算出的答案：a+b=，或带余除法 a÷b=c...... 的余数
     /// </summary>

@@ -81,6 +81,10 @@ public class CommandReader
                 }
                 break;
             case "tap":
+                if (words[2] == "VipPaySuccess")
+                {
+                    throw new ArgumentException("VipPaySuccess is the Android billing's callback, not a tap");
+                }
                 if (words.Length > 3)
                 {
                     Resolve(words[1]).SendMessage(words[2], int.TryParse(words[3], out int number) ? number : (object)words[3]);
