@@ -133,8 +133,7 @@ public class CommandReader
     private static GameObject Resolve(string path)
     {
         string[] parts = path.Split('/');
-        GameObject[] all = StandIn.roots.SelectMany(Tree).ToArray();
-        GameObject current = all.Where(go => go.name == parts[0]).OrderBy(go => go.activeInHierarchy ? 0 : 1).FirstOrDefault();
+        GameObject current = StandIn.allObjects.Where(go => go.name == parts[0]).OrderBy(go => go.activeInHierarchy ? 0 : 1).FirstOrDefault();
         foreach (string part in parts.Skip(1))
         {
             if (current == null)
@@ -149,11 +148,6 @@ public class CommandReader
             throw new ArgumentException("no object " + path);
         }
         return current;
-    }
-
-    private static System.Collections.Generic.IEnumerable<GameObject> Tree(GameObject go)
-    {
-        return new[] { go }.Concat(go.transform.Cast<Transform>().SelectMany(child => Tree(child.gameObject)));
     }
 
     /// <summary>
