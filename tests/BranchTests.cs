@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -55,6 +57,23 @@ public class BranchTests
         Assert.DoesNotContain("android:", printed);
         Assert.Equal("未选择打印的题目哦！", player.Text("btnTips/Text"));
         Assert.DoesNotContain("btnTips", player.Run("wait 1", "look unitPanel"));
+    }
+
+    [Fact]
+    public void ASkippedRedoQuestionMovesOnAndStaysInTheErrorBook()
+    {
+        using PlayerSession player = new PlayerSession(folder => File.WriteAllText(Path.Combine(folder, "Error.json"),
+            "{\"ErrorJson\":[{\"errorTitleName\":\"表内乘法（一）\",\"errorTitleIndex\":1,\"errorTopicName\":\"2~6的乘法口诀\",\"errorTopicIndex\":10,"
+            + "\"errorRecordList\":[\"6×2=11\",\"3×4=\",\"5×5=24\"]}]}"));
+        player.Run("tap mainPanel ShowWrongInterface", "tap unitPrefab(Clone) UnitOnClick", "toggle _selectAll on", "tap unitPanel IntensiveExercises");
+        Assert.Equal("6×2=", player.Text("errorCompute/num_1"));
+        player.SkipAll("errorCompute", 1);
+        Assert.Equal("3×4=", player.Text("errorCompute/num_1"));
+        player.Answer("errorCompute", 12);
+        Assert.Equal("5×5=", player.Text("errorCompute/num_1"));
+        player.SkipAll("errorCompute", 1);
+        Assert.Contains("rightNum \"1\"", player.Run("look overPanel(Clone)"));
+        Assert.Equal(new[] { "6×2=11", "5×5=24" }, JsonUtility.FromJson<ErrorDataList>(player.ReadFile("Error.json")).ErrorJson.Single().errorRecordList);
     }
 
     [Fact]

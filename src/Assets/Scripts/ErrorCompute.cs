@@ -245,6 +245,14 @@ public class ErrorCompute : MonoBehaviour {
     //跳过此题
     public void SkipQuestion() {
         isNextQuestion = true;
+        textIndex += 1;
+        if (textIndex >= Utils.SelectedDataList[listIndex].errorRecordList.Count) {
+            listIndex += 1;
+            textIndex = 0;
+        }
+        if (listIndex >= Utils.SelectedDataList.Count) {
+            listIndex = 0;
+        }
         NextWrongQuestion();
     }
 
