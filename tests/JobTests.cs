@@ -116,7 +116,9 @@ public class JobTests
         Assert.Equal(tip, player.Text("num_1"));
         Assert.Equal("2/10", player.Text("remainNum"));
         int wrong = PlayerSession.Solve(tip) + 1;
-        player.Answer("numCompute", wrong);
+        player.Type("numCompute", wrong);
+        player.TapAtOnce("numCompute", "ConfirmBtn", "ConfirmBtn", "SkipQuestion");
+        Assert.Equal("3/10", player.Text("remainNum"));
         player.SkipAll("numCompute", 8);
 
         Assert.Contains("rightNum \"1\"", player.Run("look overPanel(Clone)"));
@@ -160,11 +162,21 @@ public class JobTests
     public void AUnitComparisonRoundChecksTheSymbol()
     {
         using PlayerSession player = new PlayerSession();
+        UnityEngine.Random.InitState(1);
         player.Run("toggle titlePrefabs_4/open on", "tap titlePrefabs_4/BGImage SetComputeViewActive");
         int left = Measure(player.Text("num_left"));
         int right = Measure(player.Text("num_right"));
-        player.Run("tap unitConversion " + (left < right ? "InputLess" : left > right ? "InputMore" : "InputEqual"), "tap unitConversion ConfirmBtn");
-        player.SkipAll("unitConversion", 9);
+        player.Run("tap unitConversion " + (left < right ? "InputLess" : left > right ? "InputMore" : "InputEqual"));
+        player.TapAtOnce("unitConversion", "ConfirmBtn", "ConfirmBtn", "SkipQuestion");
+        // 米的一边并不总是大
+        int meterNotLarger = 0;
+        for (int i = 0; i < 9; i++)
+        {
+            string[] sides = { player.Text("num_left"), player.Text("num_right") };
+            meterNotLarger += Measure(sides.First(side => !side.Contains("厘米"))) <= Measure(sides.First(side => side.Contains("厘米"))) ? 1 : 0;
+            player.SkipAll("unitConversion", 1);
+        }
+        Assert.NotEqual(0, meterNotLarger);
         Assert.Contains("rightNum \"1\"", player.Run("look overPanel(Clone)"));
         PracticeRecordData record = JsonUtility.FromJson<PracticeRecordList>(player.ReadFile("Practice.json")).PracticeRecordJson.Single();
         Assert.Equal("米和厘米比较大小", record.practiceTitleName);
@@ -239,6 +251,8 @@ public class JobTests
         Assert.Equal("全选（已选择10道题）", player.Text("_chooseNum"));
         player.Run("toggle _selectAll on");
         Assert.Equal("全选（已选择20道题）", player.Text("_chooseNum"));
+        player.Run("hide wrongInterfacePanel", "tap mainPanel ShowWrongInterface");
+        Assert.Equal(150, GameObject.Find("Content_Wrong").GetComponent<RectTransform>().sizeDelta.y);
     }
 
     [Fact]
@@ -248,7 +262,9 @@ public class JobTests
         player.Run("toggle titlePrefabs_0/open on");
         player.SkippedRound("titlePrefabs_0");
         player.Run("tap mainPanel ShowWrongInterface", "tap unitPrefab(Clone) UnitOnClick", "toggle _selectAll on", "tap unitPanel IntensiveExercises");
-        player.Answer("errorCompute", PlayerSession.Solve(player.Text("errorCompute/num_1")));
+        player.Type("errorCompute", PlayerSession.Solve(player.Text("errorCompute/num_1")));
+        player.TapAtOnce("errorCompute", "ConfirmBtn", "ConfirmBtn", "SkipQuestion");
+        Assert.Equal("2/10", player.Text("errorCompute/remainNum"));
         string kept = player.Text("errorCompute/num_1");
         player.Answer("errorCompute", PlayerSession.Solve(kept) + 1);
         player.SkipAll("errorCompute", 8);

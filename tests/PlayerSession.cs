@@ -82,12 +82,31 @@ public sealed class PlayerSession : IDisposable
     }
 
     /// <summary>
-    /// 在 view（numCompute 或 errorCompute）上按数字键，再按确认
+    /// 在 view（numCompute 或 errorCompute）上按数字键
+    /// </summary>
+    public string Type(string view, int number)
+    {
+        return Run(number.ToString().Select(d => "tap " + view + " " + (d == '0' ? "InputText_9" : d == '1' ? "InputText" : "InputText_" + (d - '1'))).ToArray());
+    }
+
+    /// <summary>
+    /// 按数字键，再按确认
     /// </summary>
     public string Answer(string view, int number)
     {
-        string[] keys = number.ToString().Select(d => "tap " + view + " " + (d == '0' ? "InputText_9" : d == '1' ? "InputText" : "InputText_" + (d - '1'))).ToArray();
-        return Run(keys.Concat(new[] { "tap " + view + " ConfirmBtn" }).ToArray());
+        return Type(view, number) + Run("tap " + view + " ConfirmBtn");
+    }
+
+    /// <summary>
+    /// 半秒之内（同一帧）在 view 上连按几下，再等一秒
+    /// </summary>
+    public void TapAtOnce(string view, params string[] methods)
+    {
+        foreach (string method in methods)
+        {
+            GameObject.Find(view).SendMessage(method);
+        }
+        Run("wait 1");
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -63,6 +64,8 @@ public class VolumeUtilsTests
     {
         Repeat(add.UseMultiplicationGetValueOne, () => Assert.Equal(0, add.divisionA % add.divisionB));
         Repeat(add.UseMultiplicationGetValueTwo, () => Assert.Equal(0, add.divisionA % add.divisionB));
+        // 7、8、9 的口诀都出到
+        Assert.Equal(new[] { 7, 8, 9 }, Enumerable.Range(0, 500).Select(i => { add.UseMultiplicationGetValueTwo(); return add.divisionB; }).Distinct().OrderBy(d => d));
         Repeat(add.MulAndDiv_2, () => Assert.Equal(0, add.divisionA % (add.divisionB * add.divisionC)));
         Repeat(add.MulAndDiv_3, () => Assert.Equal(0, add.divisionA * add.divisionB % add.divisionC));
         Repeat(add.DivAnddParentheses_2, () => Assert.Equal(0, (add.divisionA - add.divisionB) % add.divisionC));

@@ -44,8 +44,8 @@ public class InitAllData : MonoBehaviour
 {
     private string appPath;
     private string appErrorPath;
-    private string windowPath = "C:/Users/Administrator/Desktop/Practice.json";
-    private string windowErrorPath = "C:/Users/Administrator/Desktop/Error.json";
+    private string windowPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/Practice.json";
+    private string windowErrorPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/Error.json";
     void Awake()
     {
         if (Utils.isApp)//使用手机app
@@ -86,7 +86,7 @@ public class InitAllData : MonoBehaviour
     {
         if (File.Exists(path) == true)
         {
-            StreamReader streamReader = new StreamReader(path);
+            using StreamReader streamReader = new StreamReader(path);
             if (streamReader == null)
             {
                 Utils.practiceDataList = null;
@@ -113,7 +113,7 @@ public class InitAllData : MonoBehaviour
     {
         if (File.Exists(path) == true)
         {
-            StreamReader streamReader = new StreamReader(path);
+            using StreamReader streamReader = new StreamReader(path);
             if (streamReader == null)
             {
                 Utils.errorDataList = null;

@@ -42,9 +42,9 @@ public class NumCompute : MonoBehaviour {
     //练习册作答记录列表
     List<string> _errorList = new List<string>();
     //电脑桌面
-    string windowPath = "C:/Users/Administrator/Desktop/Practice.json";
+    string windowPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "/Practice.json";
     //报错练习册电脑桌面
-    string windowErrorPath = "C:/Users/Administrator/Desktop/Error.json";
+    string windowErrorPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "/Error.json";
     //练习册标题正确的图片
     Sprite rightImage;
     //练习册标题错误的图片
@@ -244,6 +244,9 @@ public class NumCompute : MonoBehaviour {
 	/// 跳题
 	/// </summary>
 	public void SkipQuestion() {
+        if (isNextQuestion) {
+            return;
+        }
         isNextQuestion = true;
         topicList.Add(leftNum.text);
         Debug.Log(leftNum.text);
@@ -263,7 +266,7 @@ public class NumCompute : MonoBehaviour {
     public void ConfirmBtn() {
         string result = inputNum.text;
         resultNum.text = result;
-        if (result != string.Empty) {
+        if (result != string.Empty && !isNextQuestion) {
             ComputeNum(result);
             Invoke("NextQuestion", 0.5f);
         }

@@ -15,7 +15,7 @@ public class PracticeRecords : MonoBehaviour
     private int showDeleteNum;//数据区删除的数量
     public static int deleteNum = 0;//删除的数目：0
     private string appPath;
-    private string windowPath = "C:/Users/Administrator/Desktop/Practice.json";
+    private string windowPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "/Practice.json";
     void Awake()
     {
         practiceContent = GameObject.Find("Content_Practice");//滑动窗口的取出

@@ -318,11 +318,15 @@ namespace UnityEngine
     /// <summary>
     /// Android 一侧是设备和它的支付，不重建：每次调用在标准输出写一行 android: 方法 参数
     /// </summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public void Call(string methodName, params object[] args)
         {
             Console.Out.WriteLine(("android: " + methodName + " " + string.Join(" ", args)).TrimEnd());
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -20,7 +20,10 @@ public class AndroidManager
     /// </summary>
     private AndroidJavaObject GetActivity()
     {
-        return new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        {
+            return unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        }
     }
     /// <summary>
     /// 调用 Android 的功能（0：付费去广告）
@@ -28,14 +31,20 @@ public class AndroidManager
     /// <param name="index">功能编号</param>
     public void MyGetJavaFunc(int index)
     {
-        GetActivity().Call("MyGetJavaFunc", index);
+        using (AndroidJavaObject activity = GetActivity())
+        {
+            activity.Call("MyGetJavaFunc", index);
+        }
     }
     /// <summary>
     /// 分享app
     /// </summary>
     public void ShareApp()
     {
-        GetActivity().Call("ShareApp");
+        using (AndroidJavaObject activity = GetActivity())
+        {
+            activity.Call("ShareApp");
+        }
     }
     /// <summary>
     /// 打印题目 "标题/题目;题目;..."
@@ -43,6 +52,9 @@ public class AndroidManager
     /// <param name="content">打印内容</param>
     public void PrintTheTitle(string content)
     {
-        GetActivity().Call("PrintTheTitle", content);
+        using (AndroidJavaObject activity = GetActivity())
+        {
+            activity.Call("PrintTheTitle", content);
+        }
     }
 }

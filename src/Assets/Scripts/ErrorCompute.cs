@@ -15,7 +15,7 @@ public class ErrorCompute : MonoBehaviour {
     public GameObject exitPanel;
 
     private bool isStartCompute;
-    private string windowErrorPath = "C:/Users/Administrator/Desktop/Error.json";
+    private string windowErrorPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/Error.json";
     public Text[] btnArray;
     private int topicNum;
     private bool isNextQuestion;
@@ -120,7 +120,7 @@ public class ErrorCompute : MonoBehaviour {
         string answerText = inputNum.text;//输入的值
         resultNum.text = answerText;
 
-        if (answerText != string.Empty) {
+        if (answerText != string.Empty && !isNextQuestion) {
             isNextQuestion = true;
             int inputData = int.Parse(answerText);
             rightOrWrongImage.SetActive(true);
@@ -160,6 +160,7 @@ public class ErrorCompute : MonoBehaviour {
     }
 
     public void NextWrongQuestion() {
+        isNextQuestion = false;
         rightOrWrongImage.SetActive(false);
         DeleteTextBtn();
         resultNum.text = string.Empty;
@@ -244,6 +245,9 @@ public class ErrorCompute : MonoBehaviour {
 
     //跳过此题
     public void SkipQuestion() {
+        if (isNextQuestion) {
+            return;
+        }
         isNextQuestion = true;
         textIndex += 1;
         if (textIndex >= Utils.SelectedDataList[listIndex].errorRecordList.Count) {

@@ -19,6 +19,7 @@ public class PrintTopic {
     public string CerateTopicInfo(int index, int num)
     {
         add = new VolumeUtils();
+        topics = "";
         for (int i = 0; i < num; i++)
         {
             // 随机生成每道题

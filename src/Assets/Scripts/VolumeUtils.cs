@@ -184,7 +184,7 @@ public class VolumeUtils
 	 */
 	public void UseMultiplicationGetValueTwo()
 	{
-		int divisor = Random.Range(7, 9);
+		int divisor = Random.Range(7, 10);
 		int quotient = Random.Range(2, 9);
 		divisionA = divisor * quotient;
 		divisionB = divisor;

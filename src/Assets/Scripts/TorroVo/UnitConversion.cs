@@ -48,9 +48,9 @@ public class UnitConversion : MonoBehaviour
     private int minute;
     private int second;
     private string appPath;
-    private string windowPath = "C:/Users/Administrator/Desktop/Practice.json";
+    private string windowPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/Practice.json";
     private string appErrorPath;
-    private string windowErrorPath = "C:/Users/Administrator/Desktop/Error.json";
+    private string windowErrorPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/Error.json";
     private Sprite rightImage;
     private Sprite wrongImage;
 
@@ -129,6 +129,10 @@ public class UnitConversion : MonoBehaviour
     //è·³è¿é¢ç®ç»§ç»­ä¸ä¸é¢
     public void SkipQuestion()
     {
+        if (isNextQuestion)
+        {
+            return;
+        }
         isNextQuestion = true;
         topicList.Add(leftNum.text + " ◯ " + rightNum.text);
         Debug.Log(leftNum.text + " " + rightNum.text);
@@ -146,7 +150,7 @@ public class UnitConversion : MonoBehaviour
         string input = inputNum.text;
         resultNum.text = input;
 
-        if (input != string.Empty)
+        if (input != string.Empty && !isNextQuestion)
         {
             isNextQuestion = true;
             rightWrongImage.SetActive(true);
@@ -415,7 +419,7 @@ public class UnitConversion : MonoBehaviour
     private void MetersAndCentimeters()
     {
         int leftNumer = UnityEngine.Random.Range(1, 10);
-        int rightNumer = UnityEngine.Random.Range(1, 100);
+        int rightNumer = leftNumer * 100 + UnityEngine.Random.Range(-5, 6) * 10;
         
         int randomNumer = UnityEngine.Random.Range(1, 3);
         if (randomNumer == 1)

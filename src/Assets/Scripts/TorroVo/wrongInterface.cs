@@ -42,6 +42,7 @@ public class wrongInterface : MonoBehaviour
     private void SortTheData()
     {
         int dataLength = Utils.errorDataList.Count;
+        num = 0;
         for (int i = 0; i < Utils.volumeText.Length; i++)
         {
             List<ErrorData> tempErrorList = new List<ErrorData>();
