@@ -58,7 +58,7 @@ public class NumCompute : MonoBehaviour {
     //练习册错误个数
     int wrongNum;
 
-    #region 第一步 --- 初始化相关的组件
+    #region 初始化相关的组件
     void Start () {
         add = new VolumeUtils();
         //剩余任务量
@@ -138,7 +138,7 @@ public class NumCompute : MonoBehaviour {
     }
     #endregion
 
-    #region 第二步 --- 做题的计时相关
+    #region 做题的计时相关
     void Update() {
         if (isStartCompute) {
             spendTime += Time.deltaTime;
@@ -155,7 +155,7 @@ public class NumCompute : MonoBehaviour {
     }
     #endregion
 
-    #region 第三步 --- 输入相关的方法
+    #region 输入相关的方法
     /// <summary>
     /// 数字一
     /// </summary>
@@ -238,7 +238,7 @@ public class NumCompute : MonoBehaviour {
     }
 	#endregion
 
-	#region 第四步 --- 对题目的相关处理--跳题，删除，下一题相关操作
+	#region 对题目的相关处理--跳题，删除，下一题相关操作
 
 	/// <summary>
 	/// 跳题
@@ -329,7 +329,7 @@ public class NumCompute : MonoBehaviour {
     }
 	#endregion
 
-	#region 第五步 --- 完成后需要调用到的方法
+	#region 完成后需要调用到的方法
 	/// <summary>
 	/// 跳转到总览界面
 	/// </summary>
@@ -369,7 +369,7 @@ public class NumCompute : MonoBehaviour {
     }
     #endregion
 
-    #region 第六步 --- 记录练习册的做题记录 -- 共两种记录
+    #region 记录练习册的做题记录 -- 共两种记录
     /// <summary>
     /// 练习册做题记录
     /// </summary>
@@ -464,7 +464,7 @@ public class NumCompute : MonoBehaviour {
 
 	#endregion
 
-	#region 第七步 --- 匹配规则练习 -- 多行文本记录，第八步独立开   
+	#region 匹配规则练习
 
 	/// <summary>
 	/// 匹配相应的下标生成练习册的题目
