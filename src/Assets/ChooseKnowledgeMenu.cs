@@ -38,7 +38,7 @@ public class ChooseKnowledgeMenu : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             // 加载预制
-            GameObject choosePanelObject = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/choosePanel"));
+            GameObject choosePanelObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/choosePanel"));
             //父物体
             choosePanelObject.transform.parent = GameObject.Find("aContent_" + flag).transform;
             //设置位置

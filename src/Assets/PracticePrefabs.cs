@@ -50,7 +50,7 @@ public class PracticePrefabs : MonoBehaviour
         Utils.answerTimeText = answerTimeText;//单元练习使用的时间
         Debug.Log("OnPracticeClick_topicList:" + topicList[0]);
         //加载部件//打开结果界面/
-        GameObject overPanel = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/overPanel"));
+        GameObject overPanel = Instantiate(Resources.Load<GameObject>("Prefabs/overPanel"));
         overPanel.transform.SetParent(GameObject.Find("Canvas").transform, false);
         overPanel.transform.localPosition = new Vector3(0, 0, 0);
         overPanel.transform.localScale = new Vector3(1f, 1f, 1f);

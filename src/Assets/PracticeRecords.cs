@@ -84,7 +84,7 @@ public class PracticeRecords : MonoBehaviour
 	/// <param name="prd">Prd.</param>
     private void CreateTimeRecords(PracticeRecordData prd)
     {
-        GameObject timeObject = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/timeText"));
+        GameObject timeObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/timeText"));
         timeObject.transform.SetParent(practiceContent.transform, false);
         timeObject.transform.localPosition = new Vector3(0, 0, 0);
         timeObject.transform.localScale = new Vector3(1, 1, 1);//设置位置
@@ -93,7 +93,7 @@ public class PracticeRecords : MonoBehaviour
     }
     private void CreatePracticeRecords(PracticeRecordData prd, int i)
     {
-        GameObject practiceObject = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/PracticePre"));
+        GameObject practiceObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/PracticePre"));
         practiceObject.name = "PracticePre_" + i; //给予编号 便于后面通知。
         practiceObject.transform.SetParent(practiceContent.transform, false);
         practiceObject.transform.localPosition = new Vector3(0, 0, 0);

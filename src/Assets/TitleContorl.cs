@@ -27,8 +27,8 @@ public class TitleContorl : MonoBehaviour
         }
 
         knowledgeText.text = Utils.volumeText[currentTitleIndex];
-        open.GetComponent<Toggle>().group = GameObject.Find(parentName).GetComponent<ToggleGroup>();//父物体的组别
-        open.GetComponent<Toggle>().onValueChanged.AddListener((isOn) => { OpenTitle(isOn); });
+        open.group = GameObject.Find(parentName).GetComponent<ToggleGroup>();//父物体的组别
+        open.onValueChanged.AddListener((isOn) => { OpenTitle(isOn); });
 
     }
     /// <summary>

@@ -20,7 +20,7 @@ public class VolumeOne : MonoBehaviour
     {
         for (int i = 0; i < 5; i++)
         {
-            GameObject titleObj = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/titlePrefabs"));
+            GameObject titleObj = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/titlePrefabs"));
             titleObj.transform.SetParent(GameObject.Find("Content").transform, false);
             titleObj.transform.localScale = new Vector3(1f, 1f, 1f);
             titleObj.name = "titlePrefabs_" + i;

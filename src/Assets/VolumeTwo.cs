@@ -20,7 +20,7 @@ public class VolumeTwo : MonoBehaviour
     {
         for (int j = 5; j < 12; j++)
         {
-            GameObject titleObj = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/titlePrefabs"));
+            GameObject titleObj = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/titlePrefabs"));
             titleObj.transform.SetParent(GameObject.Find("Content_2").transform, false);
             titleObj.transform.localScale = new Vector3(1f, 1f, 1f);
             titleObj.name = "titlePrefabs_" + j;

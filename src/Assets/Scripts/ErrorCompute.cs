@@ -1,4 +1,3 @@
-using GameDevWare.Dynamic.Expressions;
 using GameDevWare.Dynamic.Expressions.CSharp;
 using System;
 using System.Collections.Generic;
@@ -111,7 +110,7 @@ public class ErrorCompute : MonoBehaviour {
             }
 
             string answerStr = str;
-            resultData = CSharpExpression.Evaluate<int>(answerStr, (ITypeResolver)null);
+            resultData = CSharpExpression.Evaluate<int>(answerStr, null);
             Debug.Log("resultData:" + resultData);
         }
     }
