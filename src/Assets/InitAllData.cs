@@ -97,11 +97,8 @@ public class InitAllData : MonoBehaviour
                 if (str.Length > 0)
                 {
                     //解析json数据
-                    PracticeRecordList prdList = new PracticeRecordList();
-                    prdList = JsonUtility.FromJson<PracticeRecordList>(str);
-                    List<PracticeRecordData> practiceRecordList = new List<PracticeRecordData>();
-                    practiceRecordList = prdList.PracticeRecordJson;
-                    Utils.practiceDataList = practiceRecordList;
+                    PracticeRecordList prdList = JsonUtility.FromJson<PracticeRecordList>(str);
+                    Utils.practiceDataList = prdList.PracticeRecordJson;
                 }
             }
 
@@ -124,11 +121,8 @@ public class InitAllData : MonoBehaviour
                 if (str.Length > 0)
                 {
                     //解析json数据
-                    ErrorDataList errorList = new ErrorDataList();
-                    errorList = JsonUtility.FromJson<ErrorDataList>(str);
-                    List<ErrorData> errorDataList = new List<ErrorData>();
-                    errorDataList = errorList.ErrorJson;
-                    Utils.errorDataList = errorDataList;
+                    ErrorDataList errorList = JsonUtility.FromJson<ErrorDataList>(str);
+                    Utils.errorDataList = errorList.ErrorJson;
                 }
             }
 

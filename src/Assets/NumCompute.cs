@@ -424,9 +424,7 @@ public class NumCompute : MonoBehaviour {
     /// 练习册统计记录
     /// </summary>
     private void MemoryPracticeTopicForApp(string path) {
-        List<PracticeRecordData> _list = new List<PracticeRecordData>();
-        _list = Utils.practiceDataList;
-        string practiceJson = JsonUtility.ToJson(new PracticeRecordList { PracticeRecordJson = _list });
+        string practiceJson = JsonUtility.ToJson(new PracticeRecordList { PracticeRecordJson = Utils.practiceDataList });
         File.WriteAllText(path, practiceJson, Encoding.UTF8);
     }
     /// <summary>
@@ -455,10 +453,8 @@ public class NumCompute : MonoBehaviour {
     /// 报错练习册记录
     /// </summary>
     private void MemoryWrongInterfaceForApp(string path) {
-        List<ErrorData> _errorDataList = new List<ErrorData>();
-        _errorDataList = Utils.errorDataList;
         //记录json数据
-        string errorJson = JsonUtility.ToJson(new ErrorDataList { ErrorJson = _errorDataList });
+        string errorJson = JsonUtility.ToJson(new ErrorDataList { ErrorJson = Utils.errorDataList });
         File.WriteAllText(path, errorJson, Encoding.UTF8);
     }
 

@@ -292,11 +292,9 @@ public class PracticeRecords : MonoBehaviour
     }
     private void MemoryPracticeTopicForAppAgain(string path)
     {
-        List<PracticeRecordData> listData = new List<PracticeRecordData>();
-        listData = Utils.practiceDataList;
         PracticeRecordList prl = new PracticeRecordList();
         //把数据转换成json 字符串
-        prl.PracticeRecordJson = listData;
+        prl.PracticeRecordJson = Utils.practiceDataList;
         string jsonData = JsonUtility.ToJson(prl);
         File.WriteAllText(path, jsonData, System.Text.Encoding.UTF8);
     }

@@ -109,8 +109,7 @@ public class ErrorCompute : MonoBehaviour {
                 str = str.Replace("÷", "/");
             }
 
-            string answerStr = str;
-            resultData = CSharpExpression.Evaluate<int>(answerStr, null);
+            resultData = CSharpExpression.Evaluate<int>(str, null);
             Debug.Log("resultData:" + resultData);
         }
     }
@@ -317,10 +316,7 @@ public class ErrorCompute : MonoBehaviour {
 
     //保存错题界面内容
     private void MemoryWrongInterfaceForApp(string path) {
-        List<ErrorData> errorList = new List<ErrorData>();
-        errorList = Utils.errorDataList;
-
-        string dataAsJson = JsonUtility.ToJson(new ErrorDataList { ErrorJson = errorList });
+        string dataAsJson = JsonUtility.ToJson(new ErrorDataList { ErrorJson = Utils.errorDataList });
         File.WriteAllText(path, dataAsJson, Encoding.UTF8);
     }
 }

@@ -260,10 +260,9 @@ public class UnitConversion : MonoBehaviour
     //å¤çè¾å¥æ¡
     private void TheSyProcessing(string s)
     {
-        string inputText = s;
-        if(inputText.Length < 2)
+        if(s.Length < 2)
         {
-            inputNum.text = inputText;
+            inputNum.text = s;
         }
     }
     //è®¡æ¶å¨
@@ -337,10 +336,8 @@ public class UnitConversion : MonoBehaviour
     //å°æ°æ®ä¿å­å¨å¯¹åºè·¯å¾ï¼å·¥ç¨ä¸ç¥é´çæ¬ï¼ä¸ä¼ç¨å°ï¼
     private void MemoryPracticeTopicForApp(string path)
     {
-        List<PracticeRecordData> practiceList = new List<PracticeRecordData>();
-        practiceList = Utils.practiceDataList;
         PracticeRecordList _practiceRecordList = new PracticeRecordList();
-        _practiceRecordList.PracticeRecordJson = practiceList;
+        _practiceRecordList.PracticeRecordJson = Utils.practiceDataList;
         string dataAsJson = JsonUtility.ToJson(_practiceRecordList);
         File.WriteAllText(path, dataAsJson, Encoding.UTF8);
     }
@@ -366,10 +363,8 @@ public class UnitConversion : MonoBehaviour
     }
     private void MemoryWrongInterfaceForApp(string path)
     {
-        List<ErrorData> practiceList = new List<ErrorData>();
-        practiceList = Utils.errorDataList;
         ErrorDataList _practiceRecordList = new ErrorDataList();
-        _practiceRecordList.ErrorJson = practiceList;
+        _practiceRecordList.ErrorJson = Utils.errorDataList;
         string dataAsJson = JsonUtility.ToJson(_practiceRecordList);
         File.WriteAllText(path, dataAsJson, Encoding.UTF8);
     }
