@@ -68,9 +68,9 @@ public class VolumeUtilsTests
         Assert.Equal(new[] { 7, 8, 9 }, Enumerable.Range(0, 500).Select(i => { add.UseMultiplicationGetValueTwo(); return add.divisionB; }).Distinct().OrderBy(d => d));
         Repeat(add.MulAndDiv_2, () => Assert.Equal(0, add.divisionA % (add.divisionB * add.divisionC)));
         Repeat(add.MulAndDiv_3, () => Assert.Equal(0, add.divisionA * add.divisionB % add.divisionC));
-        Repeat(add.DivAnddParentheses_2, () => Assert.Equal(0, (add.divisionA - add.divisionB) % add.divisionC));
-        Repeat(add.DivMulAnddParentheses_3, () => Assert.Equal(0, add.divisionA % (add.divisionB - add.divisionC)));
-        Repeat(add.DivMulAnddParentheses_4, () => Assert.Equal(0, add.divisionA % (add.divisionB + add.divisionC)));
+        Repeat(add.DivAndParentheses_2, () => Assert.Equal(0, (add.divisionA - add.divisionB) % add.divisionC));
+        Repeat(add.DivMulAndParentheses_3, () => Assert.Equal(0, add.divisionA % (add.divisionB - add.divisionC)));
+        Repeat(add.DivMulAndParentheses_4, () => Assert.Equal(0, add.divisionA % (add.divisionB + add.divisionC)));
     }
 
     [Fact]

@@ -30,7 +30,7 @@ public class ChooseKnowledgeMenu : MonoBehaviour
         }
         else if (nameIndex == 5)
         {
-            NewWay(Utils.mixedOperatioText.Length, Utils.mixedOperatioText, Utils.mixedOperatioEx, 5);
+            NewWay(Utils.mixedOperationText.Length, Utils.mixedOperationText, Utils.mixedOperationEx, 5);
         }
     }
     private void NewWay(int index, string[] s, string[] ex, int flag)

@@ -50,9 +50,9 @@ public class NumCompute : MonoBehaviour {
     //练习册标题错误的图片
     Sprite wrongImage;
     //音效文件
-    AudioSource aduioSource;
-    AudioClip aduioRight;
-    AudioClip aduioWrong;
+    AudioSource audioSource;
+    AudioClip audioRight;
+    AudioClip audioWrong;
     //练习册正确个数
     int correctNum;
     //练习册错误个数
@@ -78,9 +78,9 @@ public class NumCompute : MonoBehaviour {
         //对和错的图片
         rightImage = Resources.Load<Sprite>("Textures/right");
         wrongImage = Resources.Load<Sprite>("Textures/wrong");
-        aduioSource = gameObject.GetComponent<AudioSource>();
-        aduioRight = Resources.Load<AudioClip>("Aduio/select");
-        aduioWrong = Resources.Load<AudioClip>("Aduio/beep");
+        audioSource = gameObject.GetComponent<AudioSource>();
+        audioRight = Resources.Load<AudioClip>("Aduio/select");
+        audioWrong = Resources.Load<AudioClip>("Aduio/beep");
         topicNum = Utils.topicNum;
         remain.text = remainNum + "/" + topicNum;
         inputNum.text = string.Empty;
@@ -284,15 +284,15 @@ public class NumCompute : MonoBehaviour {
         Debug.Log(leftNum.text + s);
         if (resultData == num) {
             if (Utils.isMusic) {
-                aduioSource.clip = aduioRight;
-                aduioSource.Play();
+                audioSource.clip = audioRight;
+                audioSource.Play();
             }
             rightOrWrongImage.GetComponent<Image>().sprite = rightImage;
             boolList.Add(1);
         } else {
             if (Utils.isMusic) {
-                aduioSource.clip = aduioWrong;
-                aduioSource.Play();
+                audioSource.clip = audioWrong;
+                audioSource.Play();
             }
             rightOrWrongImage.GetComponent<Image>().sprite = wrongImage;
             boolList.Add(0);
@@ -1018,22 +1018,22 @@ public class NumCompute : MonoBehaviour {
 	private void KuoHaoHunHe() {
         switch (Random.Range(1, 5)) {
             case 1:
-                add.MulAnddParentheses_1();
+                add.MulAndParentheses_1();
                 startQues = add.divisionA + "×(" + add.divisionB + "-" + add.divisionC + ")=";
                 startData = add.divisionA * (add.divisionB - add.divisionC);
                 break;
             case 2:
-                add.DivAnddParentheses_2();
+                add.DivAndParentheses_2();
                 startQues = "(" + add.divisionA + "-" + add.divisionB + ")÷" + add.divisionC + "=";
                 startData = (add.divisionA - add.divisionB) / add.divisionC;
                 break;
             case 3:
-                add.DivMulAnddParentheses_3();
+                add.DivMulAndParentheses_3();
                 startQues = add.divisionA + "÷(" + add.divisionB + "-" + add.divisionC + ")=";
                 startData = add.divisionA / (add.divisionB - add.divisionC);
                 break;
             case 4:
-                add.DivMulAnddParentheses_4();
+                add.DivMulAndParentheses_4();
                 startQues = add.divisionA + "÷(" + add.divisionB + "+" + add.divisionC + ")=";
                 startData = add.divisionA / (add.divisionB + add.divisionC);
                 break;

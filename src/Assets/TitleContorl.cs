@@ -35,7 +35,7 @@ public class TitleContorl : MonoBehaviour
     /// 此时获取数据为 Volume/Volume2把父物体的名字传过来
     /// </summary>
     /// <param name="name">Name.</param>
-    public void GetValueFormVolume(string name)
+    public void GetValueFromVolume(string name)
     {
         parentName = name;
     }

@@ -23,9 +23,9 @@ public class Utils
     public static string[] divisionTwoText = { "用7~9的乘法口诀求商", "单元练习" };
     public static string[] divisionTwoEx = { "例题：12 ÷ 3 =  ；3 × 4 =", string.Empty };
     //===以下为混合运算===
-    public static string[] mixedOperatioText = { "加减混合运算", "乘除混合运算", "乘加乘减、除加除减",
+    public static string[] mixedOperationText = { "加减混合运算", "乘除混合运算", "乘加乘减、除加除减",
         "带括号的混合运算", "单元练习" };
-    public static string[] mixedOperatioEx = { "例题：12 + 3 - 4 =  ", "例题：3 × 4 ÷ 2 =", "例题：3 × 4 + 2 = ; 32 ÷ 4 + 2 = ;",
+    public static string[] mixedOperationEx = { "例题：12 + 3 - 4 =  ", "例题：3 × 4 ÷ 2 =", "例题：3 × 4 + 2 = ; 32 ÷ 4 + 2 = ;",
         "例题：3 × (4 + 2) = ; 32 ÷ (4 + 2 )= ", string.Empty };
     //===以下为余数的除法==
     public static string remainderText = "有余数的除法";

@@ -24,7 +24,7 @@ public class VolumeOne : MonoBehaviour
             titleObj.transform.SetParent(GameObject.Find("Content").transform, false);
             titleObj.transform.localScale = new Vector3(1f, 1f, 1f);
             titleObj.name = "titlePrefabs_" + i;
-            titleObj.GetComponent<TitleContorl>().GetValueFormVolume(gameObject.name);//父物体的Volume的名称
+            titleObj.GetComponent<TitleContorl>().GetValueFromVolume(gameObject.name);//父物体的Volume的名称
             titleChilds.Add(titleObj);
         }
     }

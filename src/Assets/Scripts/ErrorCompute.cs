@@ -37,9 +37,9 @@ public class ErrorCompute : MonoBehaviour {
     private int numIndex;
     private Sprite rightImage;
     private Sprite wrongImage;
-    private AudioSource aduioSource;
-    private AudioClip aduioRight;
-    private AudioClip aduioWrong;
+    private AudioSource audioSource;
+    private AudioClip audioRight;
+    private AudioClip audioWrong;
     private int correctNum;
     private int wrongNum;
 
@@ -51,9 +51,9 @@ public class ErrorCompute : MonoBehaviour {
         time = GameObject.Find("time").GetComponent<Text>();
         rightImage = Resources.Load<Sprite>("Textures/right");
         wrongImage = Resources.Load<Sprite>("Textures/wrong");
-        aduioSource = gameObject.GetComponent<AudioSource>();
-        aduioRight = Resources.Load<AudioClip>("Aduio/select");
-        aduioWrong = Resources.Load<AudioClip>("Aduio/beep");
+        audioSource = gameObject.GetComponent<AudioSource>();
+        audioRight = Resources.Load<AudioClip>("Aduio/select");
+        audioWrong = Resources.Load<AudioClip>("Aduio/beep");
 
         topicNum = Utils.topicNum;
         remain.text = remainNum + "/" + topicNum;
@@ -127,8 +127,8 @@ public class ErrorCompute : MonoBehaviour {
                 correctNum += 1;
                 boolList.Add(1);
                 if (Utils.isMusic) {
-                    aduioSource.clip = aduioRight;
-                    aduioSource.Play();
+                    audioSource.clip = audioRight;
+                    audioSource.Play();
                 }
                 rightOrWrongImage.GetComponent<Image>().sprite = rightImage;
                 Utils.SelectedDataList[listIndex].errorRecordList.Remove(Utils.SelectedDataList[listIndex].errorRecordList[textIndex]);
@@ -137,8 +137,8 @@ public class ErrorCompute : MonoBehaviour {
                 wrongNum += 1;
                 boolList.Add(0);
                 if (Utils.isMusic) {
-                    aduioSource.clip = aduioWrong;
-                    aduioSource.Play();
+                    audioSource.clip = audioWrong;
+                    audioSource.Play();
                 }
                 rightOrWrongImage.GetComponent<Image>().sprite = wrongImage;
                 textIndex += 1;

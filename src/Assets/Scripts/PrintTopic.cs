@@ -11,12 +11,12 @@ public class PrintTopic {
     private VolumeUtils add; // 出题工具类
 
     /// <summary>
-    /// Ceratings the topic info.
+    /// Creates the topic info.
     /// </summary>
     /// <returns>The topic info.</returns>
     /// <param name="index">Index.</param>
     /// <param name="num">Number.</param>
-    public string CerateTopicInfo(int index, int num)
+    public string CreateTopicInfo(int index, int num)
     {
         add = new VolumeUtils();
         topics = "";
@@ -156,15 +156,15 @@ public class PrintTopic {
     void MetersAndCentimeters()
     {
         int meter = Random.Range(1, 10);
-        int Lcentimeter = Random.Range(1, 100);
+        int centimeter = Random.Range(1, 100);
         int luan = Random.Range(1, 3);
         if (luan == 1)
         {
-            topicArray = meter + "米" + "(    )" + Lcentimeter + "厘米";
+            topicArray = meter + "米" + "(    )" + centimeter + "厘米";
         }
         else
         {
-            topicArray = Lcentimeter + "厘米" + "(    )" + meter + "米";
+            topicArray = centimeter + "厘米" + "(    )" + meter + "米";
         }
     }
 
@@ -680,25 +680,25 @@ public class PrintTopic {
         {
             case 1:
                 {
-                    add.MulAnddParentheses_1();
+                    add.MulAndParentheses_1();
                     topicArray = add.divisionA + " × ( " + add.divisionB + " - " + add.divisionC + " ) =";
                     break;
                 }
             case 2:
                 {
-                    add.DivAnddParentheses_2();
+                    add.DivAndParentheses_2();
                     topicArray = "( " + add.divisionA + " - " + add.divisionB + ") ÷ " + add.divisionC + " =";
                     break;
                 }
             case 3:
                 {
-                    add.DivMulAnddParentheses_3();
+                    add.DivMulAndParentheses_3();
                     topicArray = add.divisionA + " ÷ ( " + add.divisionB + " - " + add.divisionC + " ) =";
                     break;
                 }
             case 4:
                 {
-                    add.DivMulAnddParentheses_4();
+                    add.DivMulAndParentheses_4();
                     topicArray = add.divisionA + " ÷ ( " + add.divisionB + " + " + add.divisionC + ") =";
                     break;
                 }

@@ -119,10 +119,10 @@ public class TitleChoose : MonoBehaviour
                 Utils.topicNum = 10;
                 break;
             case 7:
-                chooseText.text = Utils.mixedOperatioText[0];
+                chooseText.text = Utils.mixedOperationText[0];
                 topicNumText.text = (10).ToString();
-                 Utils.topicTitle = Utils.mixedOperatioText[0];
-                   Utils.topicTitleEx = Utils.mixedOperatioEx[0];
+                 Utils.topicTitle = Utils.mixedOperationText[0];
+                   Utils.topicTitleEx = Utils.mixedOperationEx[0];
                 Utils.topicTitleIndex = 50;
                 Utils.topicNum = 10;
                 break;
@@ -253,7 +253,7 @@ public class TitleChoose : MonoBehaviour
     {
         string title = Utils.topicTitle;
         PrintTopic _printTopic = new PrintTopic();
-        string contenList = title + "/" + _printTopic.CerateTopicInfo(Utils.topicTitleIndex, Utils.topicNum);
+        string contenList = title + "/" + _printTopic.CreateTopicInfo(Utils.topicTitleIndex, Utils.topicNum);
         AndroidManager.GetInstance().PrintTheTitle(contenList);
     }
 }

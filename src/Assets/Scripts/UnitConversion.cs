@@ -54,9 +54,9 @@ public class UnitConversion : MonoBehaviour
     private Sprite rightImage;
     private Sprite wrongImage;
 
-    private AudioSource aduioSource;
-    private AudioClip aduioRight;
-    private AudioClip aduioWrong;
+    private AudioSource audioSource;
+    private AudioClip audioRight;
+    private AudioClip audioWrong;
     private int correctNum ;
     private int wrongNum ;
 
@@ -79,9 +79,9 @@ public class UnitConversion : MonoBehaviour
         rightImage = Resources.Load<Sprite>("Textures/right");
         wrongImage = Resources.Load<Sprite>("Textures/wrong");
 
-        aduioSource = this.gameObject.GetComponent<AudioSource>();
-        aduioRight = Resources.Load<AudioClip>("Aduio/select");
-        aduioWrong = Resources.Load<AudioClip>("Aduio/beep");
+        audioSource = this.gameObject.GetComponent<AudioSource>();
+        audioRight = Resources.Load<AudioClip>("Aduio/select");
+        audioWrong = Resources.Load<AudioClip>("Aduio/beep");
 
         CallTheCorrespondingMethod();
         leftNum.text = startLeftQues;
@@ -160,8 +160,8 @@ public class UnitConversion : MonoBehaviour
             {
                 if (Utils.isMusic)
                 {
-                    aduioSource.clip = aduioRight;
-                    aduioSource.Play();
+                    audioSource.clip = audioRight;
+                    audioSource.Play();
                 }
                 rightWrongImage.GetComponent<Image>().sprite = rightImage;
                 boolList.Add(1);
@@ -170,8 +170,8 @@ public class UnitConversion : MonoBehaviour
             {
                 if (Utils.isMusic)
                 {
-                    aduioSource.clip = aduioWrong;
-                    aduioSource.Play();
+                    audioSource.clip = audioWrong;
+                    audioSource.Play();
                 }
                 rightWrongImage.GetComponent<Image>().sprite = wrongImage;
                 boolList.Add(0);
@@ -243,22 +243,22 @@ public class UnitConversion : MonoBehaviour
     {
         string tag = btnSymbolArray[0].text;
         mySymbol = Symbol.Less;
-        TheSyProcessing(tag);
+        TheSymbolProcessing(tag);
     }
     public void InputMore()
     {
         string tag = btnSymbolArray[1].text;
         mySymbol = Symbol.more;
-        TheSyProcessing(tag);
+        TheSymbolProcessing(tag);
     }
     public void InputEqual()
     {
         string tag = btnSymbolArray[2].text;
         mySymbol = Symbol.equal;
-        TheSyProcessing(tag);
+        TheSymbolProcessing(tag);
     }
     //å¤çè¾å¥æ¡
-    private void TheSyProcessing(string s)
+    private void TheSymbolProcessing(string s)
     {
         if(s.Length < 2)
         {

@@ -330,7 +330,7 @@ public class VolumeUtils
 	 * 乘除混合  增加括号的运算
 	 * */
 	//加括号 乘法 减法
-	public void MulAnddParentheses_1()
+	public void MulAndParentheses_1()
 	{
 		int numA = Random.Range(2, 10);
 		int numB = Random.Range(10, 100);
@@ -342,7 +342,7 @@ public class VolumeUtils
 	}
 	
 	//除法 减法 乘法
-	public void DivAnddParentheses_2()
+	public void DivAndParentheses_2()
 	{
 		int numA,numB;
 		int chu = Random.Range(2, 10);
@@ -354,7 +354,7 @@ public class VolumeUtils
 		divisionC = chu;
 	}
 	//除法 减法 除法
-	public void DivMulAnddParentheses_3()
+	public void DivMulAndParentheses_3()
 	{
 		int numA,numB,numC;
 		int chu = Random.Range(2, 10);
@@ -369,7 +369,7 @@ public class VolumeUtils
 	}
 	
 	//除法 括号 加法
-	public void DivMulAnddParentheses_4()
+	public void DivMulAndParentheses_4()
 	{
 		int numA,numB,numC;
 		int chu = Random.Range(2, 10);
