@@ -36,12 +36,12 @@ public class VolumeUtilsTests
     [Fact]
     public void SubtractionBorrowsOnlyWhenItShouldAndStaysPositive()
     {
-        Repeat(add.DontAbdicateSubtract, () =>
+        Repeat(add.DontBorrowSubtract, () =>
         {
             Assert.True(add.numA % 10 >= add.numB % 10);
             Assert.True(add.numA > add.numB);
         });
-        Repeat(add.AbdicateSubtract, () =>
+        Repeat(add.BorrowSubtract, () =>
         {
             Assert.True(add.numA % 10 < add.numB % 10);
             Assert.True(add.numA > add.numB);
@@ -51,8 +51,8 @@ public class VolumeUtilsTests
     [Fact]
     public void ChainedAndMixedResultsStayWithinAHundred()
     {
-        Repeat(add.MyEvenAdd, () => Assert.InRange(add.numA + add.numB + add.numC, 1, 99));
-        Repeat(add.MyEvenSub, () => Assert.InRange(add.numA - add.numB - add.numC, 1, 99));
+        Repeat(add.ContinuousAdd, () => Assert.InRange(add.numA + add.numB + add.numC, 1, 99));
+        Repeat(add.ContinuousSub, () => Assert.InRange(add.numA - add.numB - add.numC, 1, 99));
         Repeat(add.IntroduceAHybrid_I, () => Assert.InRange(add.numA + add.numB - add.numC, 1, 99));
         Repeat(add.IntroduceAHybrid_II, () => Assert.InRange(add.numA - add.numB + add.numC, 1, 99));
         Repeat(add.MulAndDiv_1, () => Assert.InRange(add.divisionA * add.divisionB * add.divisionC, 1, 99));

@@ -10,37 +10,37 @@ public class ChooseKnowledgeMenu : MonoBehaviour
         int nameIndex = int.Parse(nameText[nameText.Length - 1]);
         if (nameIndex == 0)
         {
-            NewWay(Utils.addAndSubtractText.Length, Utils.addAndSubtractText, Utils.addAndSubtractEx, 0);
+            CreateChoosePanels(Utils.addAndSubtractText.Length, Utils.addAndSubtractText, Utils.addAndSubtractEx, 0);
         }
         else if (nameIndex == 1)
         {
-            NewWay(Utils.multiplicationOneText.Length, Utils.multiplicationOneText, Utils.multiplicationOneEx, 1);
+            CreateChoosePanels(Utils.multiplicationOneText.Length, Utils.multiplicationOneText, Utils.multiplicationOneEx, 1);
         }
         else if (nameIndex == 2)
         {
-            NewWay(Utils.multiplicationTwoText.Length, Utils.multiplicationTwoText, Utils.multiplicationTwoEx, 2);
+            CreateChoosePanels(Utils.multiplicationTwoText.Length, Utils.multiplicationTwoText, Utils.multiplicationTwoEx, 2);
         }
         else if (nameIndex == 3)
         {
-            NewWay(Utils.unitConversionText.Length, Utils.unitConversionText, Utils.unitConversionEx, 3);
+            CreateChoosePanels(Utils.unitConversionText.Length, Utils.unitConversionText, Utils.unitConversionEx, 3);
         }
         else if (nameIndex == 4)
         {
-            NewWay(Utils.divisionTwoText.Length, Utils.divisionTwoText, Utils.divisionTwoEx, 4);
+            CreateChoosePanels(Utils.divisionTwoText.Length, Utils.divisionTwoText, Utils.divisionTwoEx, 4);
         }
         else if (nameIndex == 5)
         {
-            NewWay(Utils.mixedOperationText.Length, Utils.mixedOperationText, Utils.mixedOperationEx, 5);
+            CreateChoosePanels(Utils.mixedOperationText.Length, Utils.mixedOperationText, Utils.mixedOperationEx, 5);
         }
     }
-    private void NewWay(int index, string[] s, string[] ex, int flag)
+    private void CreateChoosePanels(int count, string[] s, string[] ex, int menuIndex)
     {
-        for (int i = 0; i < index; i++)
+        for (int i = 0; i < count; i++)
         {
             // 加载预制
             GameObject choosePanelObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/choosePanel"));
             //父物体
-            choosePanelObject.transform.parent = GameObject.Find("aContent_" + flag).transform;
+            choosePanelObject.transform.parent = GameObject.Find("aContent_" + menuIndex).transform;
             //设置位置
             choosePanelObject.transform.localPosition = new Vector3(0, 0, 0);
             //设置缩放
@@ -49,7 +49,7 @@ public class ChooseKnowledgeMenu : MonoBehaviour
             choosePanelObject.transform.Find("title_1").GetComponent<Text>().text = s[i];
             // small title
             choosePanelObject.transform.Find("title_2").GetComponent<Text>().text = ex[i];
-            choosePanelObject.name = (flag * 10 + i).ToString();
+            choosePanelObject.name = (menuIndex * 10 + i).ToString();
 
             choosePanelObject.transform.Find("chooseBtn").GetComponent<Toggle>().group = gameObject.GetComponent<ToggleGroup>();
             //添加监听

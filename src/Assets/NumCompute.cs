@@ -468,19 +468,19 @@ public class NumCompute : MonoBehaviour {
 	private void CallTheCorrespondingMethod() {
         switch (Utils.topicTitleIndex) {
             case 0:
-                DontAddAndSub();
+                DontCarryAdd();
                 break;
             case 1:
-                AddAndSub();
+                CarryAdd();
                 break;
 			case 2:
-                DontAbdicateSub();
+                DontBorrowSub();
                 break;
             case 3:
-                AbdicateSub();
+                BorrowSub();
                 break;
             case 4:
-                EvenAddAndSub();
+                ContinuousAddAndSub();
                 break;
             case 5:
                 IntroduceAHybrid();
@@ -556,7 +556,7 @@ public class NumCompute : MonoBehaviour {
 	/// <summary>
 	/// 无进位加题目
 	/// </summary>
-	private void DontAddAndSub() {
+	private void DontCarryAdd() {
         add.DontCarryAdd();
         startQues = add.numA + "+" + add.numB + "=";
         startData = add.numA + add.numB;
@@ -564,7 +564,7 @@ public class NumCompute : MonoBehaviour {
 	/// <summary>
 	/// 进位加题目
 	/// </summary>
-	private void AddAndSub() {
+	private void CarryAdd() {
         add.CarryAdd();
         startQues = add.numA + "+" + add.numB + "=";
         startData = add.numA + add.numB;
@@ -573,16 +573,16 @@ public class NumCompute : MonoBehaviour {
 	/// <summary>
 	/// 不退位减计算题目
 	/// </summary>
-	private void DontAbdicateSub() {
-        add.DontAbdicateSubtract();
+	private void DontBorrowSub() {
+        add.DontBorrowSubtract();
         startQues = add.numA + "-" + add.numB + "=";
         startData = add.numA - add.numB;
     }
 	/// <summary>
 	/// 退位减计算题目
 	/// </summary>
-	private void AbdicateSub() {
-        add.AbdicateSubtract();
+	private void BorrowSub() {
+        add.BorrowSubtract();
         startQues = add.numA + "-" + add.numB + "=";
         startData = add.numA - add.numB;
     }
@@ -590,27 +590,27 @@ public class NumCompute : MonoBehaviour {
 	/// <summary>
 	/// 随机在加减之中选择一个来计算
 	/// </summary>
-	private void EvenAddAndSub() {
+	private void ContinuousAddAndSub() {
         int num = Random.Range(0, 2);
         if (num > 0) {
-            EvenAdd();
+            ContinuousAdd();
         }else {
-            EvenSub();
+            ContinuousSub();
         }
     }
 	/// <summary>
 	/// 连加
 	/// </summary>
-	private void EvenAdd() {
-        add.MyEvenAdd();
+	private void ContinuousAdd() {
+        add.ContinuousAdd();
         startQues = add.numA + "+" + add.numB + "+" + add.numC + "=";
         startData = add.numA + add.numB + add.numC;
     }
 	/// <summary>
 	/// 连减
 	/// </summary>
-	private void EvenSub() {
-        add.MyEvenSub();
+	private void ContinuousSub() {
+        add.ContinuousSub();
         startQues = add.numA + "-" + add.numB + "-" + add.numC + "=";
         startData = add.numA - add.numB - add.numC;
     }
@@ -666,7 +666,7 @@ public class NumCompute : MonoBehaviour {
 	/// 加减带括号的的某一个
 	/// </summary>
 	private void Parenthesis_1() {
-        add.MyEvenSub();
+        add.ContinuousSub();
         startQues = add.numA + "-(" + add.numB + "+" + add.numC + ")=";
         startData = add.numA - (add.numB + add.numC);
     }
@@ -692,22 +692,22 @@ public class NumCompute : MonoBehaviour {
 	private void DanYuanLianxi() {
         switch (Random.Range(1, 12)) {
 			case 1:
-				DontAddAndSub();
+				DontCarryAdd();
 				break;
 			case 2:
-                AddAndSub();
+                CarryAdd();
                 break;
             case 3:
-                DontAbdicateSub();
+                DontBorrowSub();
                 break;
             case 4:
-                AbdicateSub();
+                BorrowSub();
                 break;
             case 5:
-                EvenAdd();
+                ContinuousAdd();
                 break;
             case 6:
-                EvenSub();
+                ContinuousSub();
                 break;
             case 7:
                 Introduce_1();
@@ -850,22 +850,22 @@ public class NumCompute : MonoBehaviour {
 	private void FinalExamOne() {
         switch (Random.Range(1, 18)) {
             case 1:
-                DontAddAndSub();
+                DontCarryAdd();
                 break;
             case 2:
-                AddAndSub();
+                CarryAdd();
                 break;
             case 3:
-                DontAbdicateSub();
+                DontBorrowSub();
                 break;
             case 4:
-                AbdicateSub();
+                BorrowSub();
                 break;
             case 5:
-                EvenAdd();
+                ContinuousAdd();
                 break;
             case 6:
-                EvenSub();
+                ContinuousSub();
                 break;
             case 7:
                 Introduce_1();
@@ -938,7 +938,7 @@ public class NumCompute : MonoBehaviour {
 	private void JiaJianHunHe() {
         switch (Random.Range(1, 4)) {
             case 1:
-                EvenAddAndSub();
+                ContinuousAddAndSub();
                 break;
             case 2:
                 IntroduceAHybrid();

@@ -34,19 +34,19 @@ public class PrintTopic {
         switch (titleIndex)
         {
             case 0: //整十数加减整十数 不进位加法
-                DontAddAndSub();
+                DontCarryAdd();
                 break;
             case 1: //整十数加减整十数 进位加法
-                AddAndSub();
+                CarryAdd();
                 break;
             case 2: //整十数加减整十数 不退位减法
-                DontAbdicateSub();
+                DontBorrowSub();
                 break;
             case 3: //整十数加减整十数 退位减法
-                AbdicateSub();
+                BorrowSub();
                 break;
-            case 4: //整十数加减整十数 偶数加法与减法
-                EvenAddAndSub();
+            case 4: //整十数加减整十数 连加与连减
+                ContinuousAddAndSub();
                 break;
             case 5: //介绍的一道加减混合
                 IntroduceAHybrid();
@@ -191,48 +191,48 @@ public class PrintTopic {
     /// <summary>
     /// 整十整百之间的加法（不进位）
     /// </summary>
-    private void DontAddAndSub()
+    private void DontCarryAdd()
     {
         add.DontCarryAdd();
         topicArray = add.numA + " + " + add.numB + " =";
     }
 
-    private void AddAndSub()
+    private void CarryAdd()
     {
         add.CarryAdd();
         topicArray = add.numA + " + " + add.numB + " =";
     }
 
-    private void DontAbdicateSub()
+    private void DontBorrowSub()
     {
-        add.DontAbdicateSubtract();
+        add.DontBorrowSubtract();
         topicArray = add.numA + " - " + add.numB + " =";
     }
-    private void AbdicateSub()
+    private void BorrowSub()
     {
-        add.AbdicateSubtract();
+        add.BorrowSubtract();
         topicArray = add.numA + " - " + add.numB + " =";
     }
-    private void EvenAddAndSub()
+    private void ContinuousAddAndSub()
     {
         int a = Random.Range(0, 2);
         if (a > 0)
         {
-            EvenAdd();
+            ContinuousAdd();
         }
         else
         {
-            EvenSub();
+            ContinuousSub();
         }
     }
-    private void EvenAdd()
+    private void ContinuousAdd()
     {
-        add.MyEvenAdd();
+        add.ContinuousAdd();
         topicArray = add.numA + " + " + add.numB + " + " + add.numC + " =";
     }
-    private void EvenSub()
+    private void ContinuousSub()
     {
-        add.MyEvenSub();
+        add.ContinuousSub();
         topicArray = add.numA + " - " + add.numB + " - " + add.numC + " =";
     }
     private void IntroduceAHybrid()
@@ -279,7 +279,7 @@ public class PrintTopic {
 
     private void Parenthesis_1()
     {
-        add.MyEvenSub();
+        add.ContinuousSub();
         topicArray = add.numA + " - (" + add.numB + " + " + add.numC + " ) =";
     }
     private void Parenthesis_2()
@@ -302,22 +302,22 @@ public class PrintTopic {
         switch (a)
         {
             case 1: //整十数加减整十数 不进位加法
-                DontAddAndSub();
+                DontCarryAdd();
                 break;
             case 2: //整十数加减整十数 进位加法
-                AddAndSub();
+                CarryAdd();
                 break;
             case 3: //整十数加减整十数 不退位减法
-                DontAbdicateSub();
+                DontBorrowSub();
                 break;
             case 4: //整十数加减整十数 退位减法
-                AbdicateSub();
+                BorrowSub();
                 break;
             case 5: //整十数加减整十数 偶数加法
-                EvenAdd();
+                ContinuousAdd();
                 break;
             case 6: //整十数加减整十数 偶数减法
-                EvenSub();
+                ContinuousSub();
                 break;
             case 7: //介绍的一道加减混合 第一种
                 Introduce_1();
@@ -479,22 +479,22 @@ public class PrintTopic {
         switch (titleItem)
         {
             case 1: //不进位加法
-                DontAddAndSub();
+                DontCarryAdd();
                 break;
             case 2: //进位加法
-                AddAndSub();
+                CarryAdd();
                 break;
             case 3: //不退位减法
-                DontAbdicateSub();
+                DontBorrowSub();
                 break;
             case 4: //退位减法
-                AbdicateSub();
+                BorrowSub();
                 break;
             case 5: //整十数偶数加法
-                EvenAdd();
+                ContinuousAdd();
                 break;
             case 6: //整十数偶数减法
-                EvenSub();
+                ContinuousSub();
                 break;
             case 7: //加减混合1
                 Introduce_1();
@@ -581,7 +581,7 @@ public class PrintTopic {
         switch (a)
         {
             case 1:
-                EvenAddAndSub();
+                ContinuousAddAndSub();
                 break;
             case 2:
                 IntroduceAHybrid();

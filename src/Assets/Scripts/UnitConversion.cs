@@ -363,9 +363,9 @@ public class UnitConversion : MonoBehaviour
     }
     private void MemoryWrongInterfaceForApp(string path)
     {
-        ErrorDataList _practiceRecordList = new ErrorDataList();
-        _practiceRecordList.ErrorJson = Utils.errorDataList;
-        string dataAsJson = JsonUtility.ToJson(_practiceRecordList);
+        ErrorDataList _errorDataList = new ErrorDataList();
+        _errorDataList.ErrorJson = Utils.errorDataList;
+        string dataAsJson = JsonUtility.ToJson(_errorDataList);
         File.WriteAllText(path, dataAsJson, Encoding.UTF8);
     }
     //åå§åé¢ç®

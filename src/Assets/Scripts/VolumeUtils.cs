@@ -9,45 +9,45 @@ public class VolumeUtils
 	// 不进位加法
 	public void DontCarryAdd()
 	{
-		int tenGuide = Random.Range(1, 9);
-		int singleBit = Random.Range(0, 9);
-		int tenGuide2 = Random.Range(0, 9 - tenGuide);
-		int singleBit2 = Random.Range(1, 9 - singleBit);
-		numA = tenGuide * 10 + singleBit;
-		numB = tenGuide2 * 10 + singleBit2;
+		int tensDigit = Random.Range(1, 9);
+		int onesDigit = Random.Range(0, 9);
+		int tensDigit2 = Random.Range(0, 9 - tensDigit);
+		int onesDigit2 = Random.Range(1, 9 - onesDigit);
+		numA = tensDigit * 10 + onesDigit;
+		numB = tensDigit2 * 10 + onesDigit2;
 	}
 	//进位加法
 	public void CarryAdd()
 	{
-		int tenGuide = Random.Range(1, 8);
-		int singleBit = Random.Range(1, 10);
-		int tenGuide2 = Random.Range(0, 9 - tenGuide);
-		int singleBit2 = Random.Range(10 - singleBit, 10);
-		numA = tenGuide * 10 + singleBit;
-		numB = tenGuide2 * 10 + singleBit2;
+		int tensDigit = Random.Range(1, 8);
+		int onesDigit = Random.Range(1, 10);
+		int tensDigit2 = Random.Range(0, 9 - tensDigit);
+		int onesDigit2 = Random.Range(10 - onesDigit, 10);
+		numA = tensDigit * 10 + onesDigit;
+		numB = tensDigit2 * 10 + onesDigit2;
 	}
 	// 不退位减法
-	public void DontAbdicateSubtract()
+	public void DontBorrowSubtract()
 	{
-		int tenGuide = Random.Range(1, 10);
-		int singleBit = Random.Range(1, 10);
-		int tenGuide2 = Random.Range(0, tenGuide);
-		int singleBit2 = Random.Range(1, singleBit);
-		numA = tenGuide * 10 + singleBit;
-		numB = tenGuide2 * 10 + singleBit2;
+		int tensDigit = Random.Range(1, 10);
+		int onesDigit = Random.Range(1, 10);
+		int tensDigit2 = Random.Range(0, tensDigit);
+		int onesDigit2 = Random.Range(1, onesDigit);
+		numA = tensDigit * 10 + onesDigit;
+		numB = tensDigit2 * 10 + onesDigit2;
 	}
 	// 退位减法
-	public void AbdicateSubtract()
+	public void BorrowSubtract()
 	{
-		int tenGuide = Random.Range(1, 10);
-		int singleBit = Random.Range(0, 9);
-		int tenGuide2 = Random.Range(0, tenGuide);
-		int singleBit2 = Random.Range(singleBit + 1, 10);
-		numA = tenGuide * 10 + singleBit;
-		numB = tenGuide2 * 10 + singleBit2;
+		int tensDigit = Random.Range(1, 10);
+		int onesDigit = Random.Range(0, 9);
+		int tensDigit2 = Random.Range(0, tensDigit);
+		int onesDigit2 = Random.Range(onesDigit + 1, 10);
+		numA = tensDigit * 10 + onesDigit;
+		numB = tensDigit2 * 10 + onesDigit2;
 	}
-	// 偶数加法
-	public void MyEvenAdd()
+	// 连加
+	public void ContinuousAdd()
 	{
 		int num1 = Random.Range(11, 60);
 		int num2 = Random.Range(11, 30);
@@ -56,8 +56,8 @@ public class VolumeUtils
 		numB = num2;
 		numC = num3;
 	}
-	// 偶数减法
-	public void MyEvenSub()
+	// 连减
+	public void ContinuousSub()
 	{
 		int num1 = Random.Range(11, 60);
 		int num2 = Random.Range(11, 30);
