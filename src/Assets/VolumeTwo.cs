@@ -18,7 +18,7 @@ public class VolumeTwo : MonoBehaviour
     }
     private void InitChilds()
     {
-        for (int j = 5; j < 12; j++)
+        for (int j = 5; j < Utils.volumeText.Length; j++)
         {
             GameObject titleObj = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/titlePrefabs"));
             titleObj.transform.SetParent(GameObject.Find("Content_2").transform, false);

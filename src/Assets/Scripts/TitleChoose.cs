@@ -68,91 +68,91 @@ public class TitleChoose : MonoBehaviour
                 Utils.topicTitle = Utils.addAndSubtractText[0];
                 Utils.topicTitleEx = Utils.addAndSubtractEx[0];
                 Utils.topicTitleIndex = 0;
-                Utils.topicNum = 10;
-                topicNumText.text = (10).ToString();
+                Utils.topicNum = usuallyNum[0];
+                topicNumText.text = usuallyNum[0].ToString();
                 break;
             case 1:
                 chooseText.text = Utils.multiplicationOneText[0];
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                 Utils.topicTitle = Utils.multiplicationOneText[0];
                 Utils.topicTitleEx = Utils.multiplicationOneEx[0];
                 Utils.topicTitleIndex = 10;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                 break;
             case 2:
                 chooseText.text = Utils.multiplicationTwoText[0];
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                  Utils.topicTitle = Utils.multiplicationTwoText[0];
                    Utils.topicTitleEx = Utils.multiplicationTwoEx[0];
                 Utils.topicTitleIndex = 20;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                     break;
             case 3:
                 chooseText.text = Utils.volumeText[3];
-                topicNumText.text = (40).ToString();
+                topicNumText.text = qiMoNum[0].ToString();
                 Utils.topicTitle =Utils.volumeText[3];
                 Utils.topicTitleIndex = 100;
-                Utils.topicNum = 40;
+                Utils.topicNum = qiMoNum[0];
                 break;
                    
             case 4:
                 chooseText.text = Utils.unitConversionText[0];
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                  Utils.topicTitle = Utils.unitConversionText[0];
                    Utils.topicTitleEx = Utils.unitConversionEx[0];
                 Utils.topicTitleIndex = 30;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                     break;
             case 5:
                 chooseText.text = Utils.divisionOneText;
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                 Utils.topicTitle = Utils.divisionOneText;
                 Utils.topicTitleIndex = 101;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                 break;
             case 6:
                 chooseText.text = Utils.divisionTwoText[0];
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                  Utils.topicTitle = Utils.divisionTwoText[0];
                    Utils.topicTitleEx = Utils.divisionTwoEx[0];
                 Utils.topicTitleIndex = 40;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                 break;
             case 7:
                 chooseText.text = Utils.mixedOperationText[0];
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                  Utils.topicTitle = Utils.mixedOperationText[0];
                    Utils.topicTitleEx = Utils.mixedOperationEx[0];
                 Utils.topicTitleIndex = 50;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                 break;
             case 8:
                 chooseText.text = Utils.remainderText;
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                 Utils.topicTitle = Utils.remainderText;
                 Utils.topicTitleIndex = 102;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                 break;
             case 9:
                 chooseText.text = Utils.knowNumberText;
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                  Utils.topicTitle = Utils.knowNumberText;
                 Utils.topicTitleIndex = 103;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                     break;
             case 10:
                 chooseText.text = Utils.volumeText[10];
-                topicNumText.text = (40).ToString();
+                topicNumText.text = qiMoNum[0].ToString();
                  Utils.topicTitle = Utils.volumeText[10];
                 Utils.topicTitleIndex = 105;
-                Utils.topicNum = 40;
+                Utils.topicNum = qiMoNum[0];
                 break;
             case 11:
                 chooseText.text = Utils.unitConversionTwoText;
-                topicNumText.text = (10).ToString();
+                topicNumText.text = usuallyNum[0].ToString();
                 Utils.topicTitle = Utils.unitConversionTwoText;
                 Utils.topicTitleIndex = 104;
-                Utils.topicNum = 10;
+                Utils.topicNum = usuallyNum[0];
                 break;
             default:
                 break;
@@ -178,12 +178,12 @@ public class TitleChoose : MonoBehaviour
                 || Utils.topicTitleIndex == 41 || Utils.topicTitleIndex == 54)
         {
             Utils.topicNum = danYuanNum[0];
-            topicNumText.text = "20";
+            topicNumText.text = danYuanNum[0].ToString();
         }
         else
         {
             Utils.topicNum = usuallyNum[0];
-            topicNumText.text = "10";
+            topicNumText.text = usuallyNum[0].ToString();
         }
         chooseText.text = Utils.topicTitle;
     }
