@@ -12,12 +12,12 @@ public class TitleChoose : MonoBehaviour
     public Text topicNumText;
     public Toggle[] toggleNum;
     public GameObject topicNum;
-    //çç¡®å®
+    //画布
     private GameObject CanvasView ;
-    //å½åé¢ç®ä¸æ 
+    //当前题目下标
     private int currentTitleIndex;
     private string appPath;
-    //æ´æ°åå«æºè¾é¢æ°ç»
+    //单元练习、期末综合练习和平时的题数
     private int[] danYuanNum = {20 , 40 , 60 , 100};
     private int[] qiMoNum = { 40, 60, 80, 120};
     private int[] usuallyNum = {10 , 20 , 30 , 40};
@@ -34,14 +34,14 @@ public class TitleChoose : MonoBehaviour
         }
         InitClickShow();
     }
-    //è·åå½åé¢ç®åºå·
+    //获取当前题目序号
     public void TitleContorlValue(int index)
     {
         Utils.titleIndex = index;
         currentTitleIndex = index;
         chooseTitleText();
     }
-    //åå§åç¹å»ç¸åºæé®æ¾ç¤º
+    //初始化点击相应按钮显示
     private void InitClickShow()
     {
         if (currentTitleIndex == 0 || currentTitleIndex == 1 || currentTitleIndex == 2 || currentTitleIndex == 4
@@ -57,7 +57,7 @@ public class TitleChoose : MonoBehaviour
             chooseTexture.SetActive(false);
         }
     }
-    //è®¾ç½®ä¸åé¢ç®ä¸æ ï¼ç¸åºææ¬æ°æ®
+    //设置不同题目下标，相应文本数据
     private void chooseTitleText()
     {
         Debug.Log("chooseTitleText");
@@ -159,7 +159,7 @@ public class TitleChoose : MonoBehaviour
         }
     }
      
-    //ç¹å»æ´æ¹å½åç¥è¯ç¹ç±»å
+    //点击更改当前知识点类型
     public void KnowledgeChooseClick()
     {
         GameObject ChooseBG = Instantiate(Resources.Load<GameObject>("Prefabs/chooseBG"));
@@ -170,7 +170,7 @@ public class TitleChoose : MonoBehaviour
         topicNum.SetActive(false);
     }
     /// <summary>
-    /// æ´æ°åå«æ°æ®
+    /// 更新单元数据
     /// </summary>
     public void RefreshVolumeChoose()
     {
@@ -187,7 +187,7 @@ public class TitleChoose : MonoBehaviour
         }
         chooseText.text = Utils.topicTitle;
     }
-    //ç¹å»é¢æ°ç±»å
+    //点击题数类型
     public void TopicNumChooseClick()
     {
         topicNum.SetActive(true);
@@ -209,7 +209,7 @@ public class TitleChoose : MonoBehaviour
         }
     }
     /// <summary>
-    /// é¢æ°éæ©
+    /// 题数选择
     /// </summary>
     public void ToggleNumChooseClick()
     {
@@ -228,7 +228,7 @@ public class TitleChoose : MonoBehaviour
     }
 
     /// <summary>
-    /// è®¡ç®æ¿
+    /// 计算板
     /// </summary>
     public void SetComputeViewActive()
     {
@@ -248,7 +248,7 @@ public class TitleChoose : MonoBehaviour
         topicNum.SetActive(false);
     }
 
-    //æåé¢ç® æip æé¨
+    //打印题目
     public void PrintTheMathTitle()
     {
         string title = Utils.topicTitle;

@@ -7,20 +7,20 @@ using UnityEngine.UI;
 
 public class UnitConversion : MonoBehaviour
 {
-    //æ´æ°æ°æ®
-    private Text remain;//ç¹èé¢æ°
-    private Text leftNum;//å·¦ä¾§æ°æ®
-    private Text rightNum;//å³ä¾§æ°æ®
-    private Text resultNum;//ç»æ
-    private Text inputNum;//æ¥æ¶è¾å¥
-    private Text time;//è®°å½æ¶é´
-    private int remainNum = 1;//å½åé¢æ°ç¼å·
-    private Text tipsQuestion;//æç¤ºä¸ä¸é¢
-    private Text tipsText;//æç¤ºæ¬æ
-    private GameObject tipsQuestionObj;//æ§å¶æ¯å¦æ¾ç¤ºä¸ä¸é¢
-    public GameObject rightWrongImage;//æ´æ°ç¼å·æ é¢
-    public GameObject exitPanel;//éåºç¼è¾çé¢
-    public Text[] btnSymbolArray;//ç¬¦å·æé®
+    //更新数据
+    private Text remain;//剩余题数
+    private Text leftNum;//左侧数据
+    private Text rightNum;//右侧数据
+    private Text resultNum;//结果
+    private Text inputNum;//接收输入
+    private Text time;//记录时间
+    private int remainNum = 1;//当前题数编号
+    private Text tipsQuestion;//提示下一题
+    private Text tipsText;//提示文本
+    private GameObject tipsQuestionObj;//控制是否显示下一题
+    public GameObject rightWrongImage;//对错图片
+    public GameObject exitPanel;//退出编辑界面
+    public Text[] btnSymbolArray;//符号按钮
 
     private string startLeftQues;
     private string startRightQues;
@@ -30,20 +30,20 @@ public class UnitConversion : MonoBehaviour
     private Symbol startSymbol;
     private Symbol tipsSymbol;
 
-    private bool isNextQuestion;//æ§å¶æµç¨åè½
-    private List<string> topicList = new List<string>();//å­å¨é¢ç®
-    private List<int> boolList = new List<int>();//å­å¨å¯¹éç»æ
-    private List<string> _errorList = new List<string>();//å­å¨é¢çä¿¡æ¯
+    private bool isNextQuestion;//控制流程功能
+    private List<string> topicList = new List<string>();//存储题目
+    private List<int> boolList = new List<int>();//存储对错结果
+    private List<string> _errorList = new List<string>();//存储错题信息
     private int topicNum;
 
-    //ç»ææ°æ®
+    //结果数据
     private Symbol resultData;
     private Symbol mySymbol;
-    //æ¯å¦å¼å§è®¡æ¶
+    //是否开始计时
     private bool isStartCompute;
-    //è®°å½æ¶é´
+    //记录时间
     private float spendTime;
-    //éå½é¢ç®æ¶é´
+    //题目总时间
     private float totalTime;
     private int minute;
     private int second;
@@ -99,7 +99,7 @@ public class UnitConversion : MonoBehaviour
 
         isStartCompute = true;
     }
-    //æ¸é¤ä¸æ¬¡è®°å½ç®é¢ä¿¡æ¯ï¼æ­£ç¡®ä¸æ­£ç¡®ï¼
+    //清除上次记录的算题信息（正确与不正确）
     private void ClearSomeTemporaryData()
     {
         if(topicList.Count > 0)
@@ -108,7 +108,7 @@ public class UnitConversion : MonoBehaviour
             boolList.Clear();
         }
     }
-    //å¨æç¤ºæé®ä¸­ æ¾ç¤ºä¸ä¸é¢ ä¸ä¸é¢
+    //在提示按钮中显示下一题
     private void ShowQuestion(int index)
     {
         CallTheCorrespondingMethod();
@@ -126,7 +126,7 @@ public class UnitConversion : MonoBehaviour
             tipsSymbol = startSymbol;
         }
     }
-    //è·³è¿é¢ç®ç»§ç»­ä¸ä¸é¢
+    //跳过题目继续下一题
     public void SkipQuestion()
     {
         if (isNextQuestion)
@@ -139,12 +139,12 @@ public class UnitConversion : MonoBehaviour
         boolList.Add(0);
         NextQuestion();
     }
-    //å é¤è¾å¥ä¿¡æ¯
+    //删除输入信息
     public void DeleteTextBtn()
     {
         inputNum.text = string.Empty;
     }
-    //æäº¤æ°æ®å¤æ­å¯¹é ä¸å¯¹
+    //提交数据判断对错
     public void ConfirmBtn()
     {
         string input = inputNum.text;
@@ -179,7 +179,7 @@ public class UnitConversion : MonoBehaviour
             Invoke("NextQuestion", 0.5f);
         }
     }
-    //ä¸ä¸é¢
+    //下一题
     public void NextQuestion()
     {
         if (isNextQuestion)
@@ -204,7 +204,7 @@ public class UnitConversion : MonoBehaviour
             }
         }
     }
-    //è·³è½¬ç»æç»é¢
+    //跳转结果界面
     public void GoToOverView()
     {
         GameObject overViewGameobject = Instantiate(Resources.Load<GameObject>("Prefabs/overPanel"));
@@ -212,24 +212,24 @@ public class UnitConversion : MonoBehaviour
         overViewGameobject.transform.localPosition = new Vector3(0, 0, 0);
         overViewGameobject.transform.localScale = new Vector3(1, 1, 1);
     }
-    //å³éå¹¶éæ¯
+    //关闭并销毁
     public void CloseAndDestory()
     {
         Destroy(GameObject.Find("computePanel"));
     }
-    //æå¼é¡¶é¨æç¤º
+    //打开顶部提示
     public void OpenTipsPanel()
     {
         exitPanel.SetActive(true);
         isStartCompute = false;
     }
-    //å³éé¡¶é¨æç¤º
+    //关闭顶部提示
     public void CloseTipsPanel()
     {
         exitPanel.SetActive(false);
         isStartCompute = true;
     }
-    //å³éç¼è¾çé¢
+    //关闭编辑界面
     public void ExitErrorPanel()
     {
         exitPanel.SetActive(false);
@@ -237,7 +237,7 @@ public class UnitConversion : MonoBehaviour
         CloseAndDestory();
     }
     /// <summary>
-    /// è¾å¥ç¬¦å·æ¶ ä½ç¨æ¶ åºåç¬¦å·
+    /// 输入符号时区分符号
     /// </summary>
     public void InputLess()
     {
@@ -257,7 +257,7 @@ public class UnitConversion : MonoBehaviour
         mySymbol = Symbol.equal;
         TheSymbolProcessing(tag);
     }
-    //å¤çè¾å¥æ¡
+    //处理输入框
     private void TheSymbolProcessing(string s)
     {
         if(s.Length < 2)
@@ -265,7 +265,7 @@ public class UnitConversion : MonoBehaviour
             inputNum.text = s;
         }
     }
-    //è®¡æ¶å¨
+    //计时器
     private void Update()
     {
         if (isStartCompute)
@@ -284,7 +284,7 @@ public class UnitConversion : MonoBehaviour
         }
     }
 
-    //è®¡ç®ç»æè®°å½å¨jsonæä»¶ ä¾ç»æéæ¾ç¤º
+    //计算结果记录在json文件 供结果界面显示
     private void MemoryPracticeTopic()
     {
         for (int i = 0; i < boolList.Count; i++)
@@ -333,7 +333,7 @@ public class UnitConversion : MonoBehaviour
             MemoryPracticeTopicForApp(windowPath);
         }
     }
-    //å°æ°æ®ä¿å­å¨å¯¹åºè·¯å¾ï¼å·¥ç¨ä¸ç¥é´çæ¬ï¼ä¸ä¼ç¨å°ï¼
+    //将数据保存在对应路径
     private void MemoryPracticeTopicForApp(string path)
     {
         PracticeRecordList _practiceRecordList = new PracticeRecordList();
@@ -341,7 +341,7 @@ public class UnitConversion : MonoBehaviour
         string dataAsJson = JsonUtility.ToJson(_practiceRecordList);
         File.WriteAllText(path, dataAsJson, Encoding.UTF8);
     }
-    //è®¡ç®ç»æè®°å½å¨jsonæä»¶ ç»é¢éæ¨¡åä½¿ç¨
+    //计算结果记录在json文件 给错题模块使用
     private void MemoryWrongInterface()
     {
         ErrorData _errorData = new ErrorData();
@@ -368,7 +368,7 @@ public class UnitConversion : MonoBehaviour
         string dataAsJson = JsonUtility.ToJson(_errorDataList);
         File.WriteAllText(path, dataAsJson, Encoding.UTF8);
     }
-    //åå§åé¢ç®
+    //初始化题目
     private void KilogramsAndGrams()
     {
         int leftNumer = UnityEngine.Random.Range(2, 10);
@@ -410,7 +410,7 @@ public class UnitConversion : MonoBehaviour
             }
         }
     }
-    //ç±³åå
+    //米和厘米
     private void MetersAndCentimeters()
     {
         int leftNumer = UnityEngine.Random.Range(1, 10);
@@ -452,7 +452,7 @@ public class UnitConversion : MonoBehaviour
             }
         }
     }
-    //æ¶åé
+    //时和分
     private void HoursAndMinutes()
     {
         int leftNumer1 = UnityEngine.Random.Range(1, 4);
@@ -496,7 +496,7 @@ public class UnitConversion : MonoBehaviour
             }
         }
     }
-    //å¨åå§åé¢ç®æ¶è°ç¨èå­¦ææ°æ®
+    //在初始化题目时调用对应的出题方法
     private void CallTheCorrespondingMethod()
     {
         switch (Utils.topicTitleIndex)

@@ -8,7 +8,7 @@ public class wrongInterface : MonoBehaviour
 
     private GameObject errorContent;
     private int num = 0;
-    //é¢é砦¸æ°é
+    //错题单元的列表
     private List<GameObject> errorDataChilds = new List<GameObject>();
     
     private void Awake()
@@ -21,7 +21,7 @@ public class wrongInterface : MonoBehaviour
         InitErrorData();
     }
 
-    //åå§åé¢çä¿¡æ¯
+    //初始化错题信息
     private void InitErrorData()
     {
         DeleteChilds();
@@ -38,7 +38,7 @@ public class wrongInterface : MonoBehaviour
         }
     }
 
-    //æåºæ°æ®
+    //排序数据
     private void SortTheData()
     {
         int dataLength = Utils.errorDataList.Count;
@@ -62,7 +62,7 @@ public class wrongInterface : MonoBehaviour
         errorContent.GetComponent<RectTransform>().sizeDelta = new Vector2(0,150*num);
     }
 
-    //æå»ºé¢éé¡¹
+    //构建错题单元
     private void CreateErrorUnit(List<ErrorData> DataList)
     {
         GameObject prefab = Resources.Load<GameObject>("Prefabs/unitPrefab");
@@ -70,7 +70,7 @@ public class wrongInterface : MonoBehaviour
         unitGameObj.transform.SetParent(errorContent.transform, false);
         unitGameObj.transform.localPosition = new Vector3(0, 0, 0);
         unitGameObj.transform.localScale = new Vector3(1, 1, 1);
-        //è°ç¨éé¢é¡¹æ¹æ³ï¼ä¼ å¥å¹´çº§å­¦ææåºçæ°æ®
+        //调用错题单元的方法，传入按单元排序的数据
         unitGameObj.GetComponent<UnitPre>().RefTextData(DataList);
         errorDataChilds.Add(unitGameObj);
     }
